@@ -1,0 +1,44 @@
+using RALRATRO.Core;
+using RALRATRO.Core.Playlist;
+
+/// <summary>
+/// Valid ids for each enum are built once in the static constructor; lookups scan the arrays
+/// linearly.
+/// </summary>
+internal static class CategoryIds
+{
+    internal static int[] CountryIds;
+
+    internal static int[] AudioCategoryIds;
+
+    internal static int[] VideoCategoryIds;
+
+    static CategoryIds()
+    {
+        AudioCategoryIds = Utils.xg<CategoryAudio>();
+        VideoCategoryIds = Utils.xg<CategoryVideo>();
+        CountryIds = Utils.xg<Country>();
+    }
+
+    /// <summary>
+    /// True only if the id is one of the CategoryAudio values, so unknown numbers from input can be
+    /// rejected before casting.
+    /// </summary>
+    internal static bool IsAudioCategory(int id)
+    {
+        int[] ids = AudioCategoryIds;
+        return System.Array.IndexOf(ids, id) >= 0;
+    }
+
+    internal static bool IsVideoCategory(int id)
+    {
+        int[] ids = VideoCategoryIds;
+        return System.Array.IndexOf(ids, id) >= 0;
+    }
+
+    internal static bool IsCountry(int id)
+    {
+        int[] ids = CountryIds;
+        return System.Array.IndexOf(ids, id) >= 0;
+    }
+}

@@ -1,0 +1,7 @@
+namespace RALRATRO.Core
+{
+	/// <summary>
+	/// Takes no arguments and returns a bool.
+	/// </summary>
+	public delegate bool HandleErrorDelegate();
+}

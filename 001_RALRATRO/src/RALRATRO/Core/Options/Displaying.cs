@@ -1,0 +1,11 @@
+namespace RALRATRO.Core.Options
+{
+	/// <summary>
+	/// Chooses between the taskbar and the notification area.
+	/// </summary>
+	public enum Displaying
+	{
+		Taskbar,
+		NotificationArea
+	}
+}

@@ -1,0 +1,85 @@
+using System;
+using System.Threading;
+using System.IO;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+using System.Collections;
+
+namespace RALRATRO.Core
+{
+	public static class Serializer
+	{
+		/// <summary>
+		/// Building an XmlSerializer is costly, so one is cached per type full name, and the lock
+		/// stops concurrent callers racing on the Hashtable.
+		/// </summary>
+		private static XmlSerializer GetSerializer(Type type)
+		{
+			XmlSerializer xmlSerializer = null;
+			Hashtable obj;
+			Monitor.Enter(obj = Serializer.table);
+			try
+			{
+				xmlSerializer = (Serializer.table[type.FullName] as XmlSerializer);
+				if (xmlSerializer == null)
+				{
+					xmlSerializer = new XmlSerializer(type);
+					Serializer.table[type.FullName] = xmlSerializer;
+				}
+			}
+			finally
+			{
+				Monitor.Exit(obj);
+			}
+			return xmlSerializer;
+		}
+
+		/// <summary>
+		/// The type argument picks the serializer, so it may differ from T; a missing file or any
+		/// error returns default(T).
+		/// </summary>
+		public static T Load<T>(string fileName, Type type)
+		{
+			try
+			{
+				if (File.Exists(fileName))
+				{
+					XmlSerializer serializer = Serializer.GetSerializer(type);
+					using (XmlTextReader xmlTextReader = new XmlTextReader(fileName))
+					{
+						return (T)serializer.Deserialize(xmlTextReader);
+					}
+				}
+			}
+			catch (Exception)
+			{
+			}
+			return default(T);
+		}
+
+		public static bool Save<T>(string fileName, T value)
+		{
+			try
+			{
+				// Uses the runtime type of value, and a null value ends in the catch and returns
+				// false.
+				XmlSerializer serializer = Serializer.GetSerializer(value.GetType());
+				using (XmlTextWriter xmlTextWriter = new XmlTextWriter(fileName, Encoding.UTF8))
+				{
+					xmlTextWriter.Formatting = Formatting.Indented;
+					serializer.Serialize(xmlTextWriter, value, Serializer.ns);
+				}
+				return true;
+			}
+			catch (Exception)
+			{
+			}
+			return false;
+		}
+
+		private static Hashtable table = new Hashtable();
+
+		private static XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
+	}
+}
