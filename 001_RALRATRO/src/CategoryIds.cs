@@ -15,9 +15,9 @@ internal static class CategoryIds
 
     static CategoryIds()
     {
-        AudioCategoryIds = Utils.xg<CategoryAudio>();
-        VideoCategoryIds = Utils.xg<CategoryVideo>();
-        CountryIds = Utils.xg<Country>();
+        AudioCategoryIds = Utils.GetEnumIntValues<CategoryAudio>();
+        VideoCategoryIds = Utils.GetEnumIntValues<CategoryVideo>();
+        CountryIds = Utils.GetEnumIntValues<Country>();
     }
 
     /// <summary>

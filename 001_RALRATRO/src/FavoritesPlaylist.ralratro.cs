@@ -194,7 +194,8 @@ internal sealed class FavoritesPlaylist : PlaylistManager
 
     private void BuildTree(List<MediaItem> db, TreeNodeCollection nodes, Guid parentId)
     {
-        var childs = db.FindAll(el => el.GetSourceId() == parentId);
+        // Only groups can take items, so stations are not offered.
+        var childs = db.FindAll(el => el.GetSourceId() == parentId && el.Flag == RALRATRO.Core.Playlist.Flag.Group);
         foreach(MediaItem el in childs)
         {
             // объект нода
@@ -213,6 +214,10 @@ internal sealed class FavoritesPlaylist : PlaylistManager
     /// </summary>
     private Boolean Delete(List<MediaItem> elements, MediaItem element)
     {
+        // Only an item of the list takes its children with it; the root is no item.
+        if (!elements.Contains(element))
+            return false;
+
         // Remove childs
         var childs = elements.FindAll(el => el.GetSourceId() == element.GetId());
         foreach(MediaItem ch in childs)
@@ -496,6 +501,100 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// Reads the favorites file written by dump into both lists; a missing file leaves them empty.
+    /// </summary>
+    internal void Load()
+    {
+        GetPrimaryItems().Clear();
+        GetSecondaryItems().Clear();
+        if (!System.IO.File.Exists(GetName()))
+            return;
+        try
+        {
+            using (XmlTextReader reader = new XmlTextReader(GetName()))
+            {
+                reader.DtdProcessing = DtdProcessing.Prohibit;
+                reader.XmlResolver = null;
+                while (reader.Read())
+                {
+                    if (reader.NodeType != XmlNodeType.Element)
+                        continue;
+                    if (reader.Name == rootTag && reader.GetAttribute(PlaylistManager.FourthLabel) != null)
+                        SetVersion(new Version(reader.GetAttribute(PlaylistManager.FourthLabel)));
+                    else if (reader.Name == PlaylistManager.FirstLabel)
+                        ReadElements(reader, GetPrimaryItems());
+                    else if (reader.Name == PlaylistManager.FifthLabel)
+                        ReadElements(reader, GetSecondaryItems());
+                }
+            }
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    /// <summary>The group an added item goes into: the chosen group, or the group of the chosen item.</summary>
+    private static Guid GetParentFor(MediaItem state)
+    {
+        if (state == null)
+            return Guid.Empty;
+        return state.Flag == RALRATRO.Core.Playlist.Flag.Group ? state.GetId() : state.GetSourceId();
+    }
+
+    internal override Boolean TryAddElement(List<MediaItem> elements, AddElementDelegate addElement, MediaItem state, out MediaItem added)
+    {
+        added = null;
+        string caption, name;
+        GetAddLabels(out caption, out name);
+        string url = String.Empty, author = String.Empty, album = String.Empty, bitrate = String.Empty;
+        int type = (int)TypePlayer.WMP;
+        // The name and the address are needed; the dialog stays open until both are given.
+        ValueInputEventHandler2 handler = delegate(string valueName, string valueUrl, ValueInputEventArgs e) {
+            e.Handled = String.IsNullOrEmpty(valueName) || String.IsNullOrEmpty(valueUrl);
+            if (e.Handled)
+            {
+                MessageBox.Show(Localizer.Instance.GetString(UI.STR_ENTER_NAME_URL), Localizer.Instance.GetString(UI.STR_WARNING), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        };
+        if (!addElement(caption, Localizer.Instance.GetString(UI.STR_NAME), ref name, ref url, ref author, ref type, true, ref album, ref bitrate, handler))
+            return false;
+
+        added = new MediaItem(Guid.NewGuid(), RALRATRO.Core.Playlist.Flag.Element);
+        added.SetMode(GetModule().Mode);
+        added.SetSourceId(GetParentFor(state));
+        added.Name = name;
+        added.SetUrl(url);
+        added.SetPlayerType((TypePlayer)type);
+        added.SetLabel(author);
+        added.SetWebAddress(album);
+        added.SetOrder(Regular.Parse(bitrate));
+        // Added by the user: played as typed, and the address stays editable.
+        added.SetIsEnabled(true);
+        elements.Add(added);
+        Dump();
+        return true;
+    }
+
+    internal override Boolean TryAddGroup(List<MediaItem> elements, AddGroupDelegate addGroup, MediaItem state, out MediaItem added)
+    {
+        added = null;
+        ValueInputEventHandler valid = new ValueInputEventHandler(delegate(string value, ValueInputEventArgs e) {
+            e.Handled = String.IsNullOrEmpty(value);
+        });
+        string group = Localizer.Instance.GetString(UI.STR_NEW_GROUP);
+        if (!addGroup(Localizer.Instance.GetString(UI.STR_ADD_GROUP), Localizer.Instance.GetString(UI.STR_GROUP_NAME), ref group, valid))
+            return false;
+
+        added = new MediaItem(Guid.NewGuid(), RALRATRO.Core.Playlist.Flag.Group);
+        added.SetMode(GetModule().Mode);
+        added.SetSourceId(GetParentFor(state));
+        added.Name = group;
+        elements.Add(added);
+        Dump();
+        return true;
     }
 
     protected void GetAddLabels(out string friendlyName, out string newDefaultFileName)

@@ -9,4 +9,19 @@ internal class FlashHolderBase
 	{
 		this.FlashPlayer2 = axShockFlash;
 	}
+
+	/// <summary>
+	/// Hands a request the movie made through FlashCall to the holder that answers it.
+	/// </summary>
+	internal void Parse(string request)
+	{
+		__nd893fface87f98feefeea952(request);
+	}
+
+	/// <summary>
+	/// Answers a movie's request; the base holder leaves it unanswered.
+	/// </summary>
+	protected virtual void __nd893fface87f98feefeea952(string request)
+	{
+	}
 }

@@ -12,6 +12,26 @@ internal static class SizeLimits
 	private static readonly Size MAX_CONTROL_SIZE = new Size(int.MaxValue, int.MaxValue);
 
 	#endregion
+
+	/// <summary>
+	/// Draws a tree node's text for an owner-drawn tree; the playing item is drawn in bold.
+	/// </summary>
+	internal static void cc(System.Windows.Forms.DrawTreeNodeEventArgs e, bool highlight)
+	{
+		System.Windows.Forms.TreeView tree = e.Node.TreeView;
+		Font font = e.Node.NodeFont ?? tree.Font;
+		if (highlight)
+			font = new Font(font, FontStyle.Bold);
+		bool selected = (e.State & System.Windows.Forms.TreeNodeStates.Selected) != 0;
+		System.Windows.Forms.TextFormatFlags flags = System.Windows.Forms.TextFormatFlags.VerticalCenter | System.Windows.Forms.TextFormatFlags.NoPrefix;
+		Size size = System.Windows.Forms.TextRenderer.MeasureText(e.Node.Text, font, MAX_CONTROL_SIZE, flags);
+		Rectangle bounds = new Rectangle(e.Bounds.X, e.Bounds.Y, size.Width, e.Bounds.Height);
+		using (Brush back = new SolidBrush(selected ? SystemColors.Highlight : tree.BackColor))
+			e.Graphics.FillRectangle(back, bounds);
+		System.Windows.Forms.TextRenderer.DrawText(e.Graphics, e.Node.Text, font, bounds, selected ? SystemColors.HighlightText : tree.ForeColor, flags);
+		if (highlight)
+			font.Dispose();
+	}
 }
 
 #endregion

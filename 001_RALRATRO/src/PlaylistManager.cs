@@ -296,10 +296,6 @@ internal abstract class PlaylistManager
 	}
 	internal bool ShowFindDialog(FindDialogDelegate findDialog, out MediaItem state)
 	{
-		EventHandler changedHandler = delegate
-		{
-		};
-
 		MethodInvoker openInvoker = delegate
 		{
 		};
@@ -310,6 +306,20 @@ internal abstract class PlaylistManager
 
 		AddDelegate addCallback = delegate(string skinName, object skin)
 		{
+		};
+
+		// The dialog joins its own handlers to the three delegates above; each change of the
+		// search text refills its list with the matches of the current mode.
+		EventHandler changedHandler = delegate(object sender, EventArgs e)
+		{
+			openInvoker();
+			List<MediaItem> matches = BuildElementList(((Control)sender).Text, GetItemsForMode());
+			if (matches != null)
+			{
+				foreach (MediaItem match in matches)
+					addCallback(GetDisplayName(match), match);
+			}
+			closeInvoker();
 		};
 
 		Object tag;

@@ -13,6 +13,11 @@ using System.Threading;
 /// </summary>
 internal static class StringResources
 {
+  internal static string LoadString(int id)
+  {
+    return RALRATRO.StringResources.LoadString(id);
+  }
+
   private static BinaryReader reader;
   private static byte[] sharedKey;
   private static short keyLength;
@@ -41,6 +46,13 @@ internal static class StringResources
         Assembly assembly = Assembly.GetExecutingAssembly();
         state = 1610370;
         Stream stream = assembly.GetManifestResourceStream("\u2006\u2007\u2006\u2007\u2007\u2000\u2004\u2002\u2008\u2000");
+        // Without the table every id gets its own placeholder, a valid name and Guid text.
+        if (stream == null)
+        {
+          result = "f" + id.ToString("x31");
+          cache.Add(id, result);
+          return result;
+        }
         int frameIndex = 1;
         StackTrace stackTrace = new StackTrace(frameIndex, false);
         state ^= 6470 | frameIndex;

@@ -79,8 +79,8 @@ internal sealed partial class PlaylistPanel : ModuleControl, IMediaControl
 		// already exist. It is handed getter delegates rather than values, so it can read grouping
 		// and broken-channel state whenever it needs them.
 		playlist = new PlaylistAudioWrapper (module, player, CategoryTree, PlaylistListView, getComboBoxGrouping, getGroupingEnable, getGroupingNoGrouping, getBrokenChannel);
-		CategoryTree.ImageList = getSmallImageList ();
-		PlaylistListView.SmallImageList = getSmallImageList ();
+		CategoryTree.ImageList = GetImageList ();
+		PlaylistListView.SmallImageList = GetImageList ();
 	}
 
 	#region IMediaControl Members
@@ -191,7 +191,7 @@ internal sealed partial class PlaylistPanel : ModuleControl, IMediaControl
 	/// </summary>
 	public void AddGroup()
 	{
-		this.playlist.AddGroup (new AddGroupDelegate (ValueInputDialog.Prompt));
+		this.playlist.AddGroup (new AddGroupDelegate (RALRATRO.InputDialog.ShowInputDialog));
 	}
     
 	/// <summary>
@@ -207,7 +207,7 @@ internal sealed partial class PlaylistPanel : ModuleControl, IMediaControl
 	/// </summary>
 	public void Edit ()
 	{
-		this.playlist.Edit (new AddElementDelegate (StreamSettingsDialog.TryEdit), new AddGroupDelegate (ValueInputDialog.Prompt));
+		this.playlist.Edit (new AddElementDelegate (StreamSettingsDialog.TryEdit), new AddGroupDelegate (RALRATRO.InputDialog.ShowInputDialog));
 	}
 
 	/// <summary>
@@ -242,13 +242,13 @@ internal sealed partial class PlaylistPanel : ModuleControl, IMediaControl
 		{
 			// The volume is read here, while the player is still alive. The player is disposed
 			// only at the end of this method.
-			form.addControl (Name + "Volume", player.Volume, false);
-			form.addControl (Name + "Guids", playlist.Guids, false);
-			form.addControl (Name + "Stores", playlist.Stores, false);
+			form.AddValue (Name + "Volume", player.Volume, false);
+			form.AddValue (Name + "Guids", playlist.Guids, false);
+			form.AddValue (Name + "Stores", playlist.Stores, false);
 			// These two keys are fixed strings that do not include Name, unlike the Volume, Guids
 			// and Stores keys above.
-			form.addControl ("ListViewAudioTitle", columnHeaderAudioTitle, "Width", false);
-			form.addControl ("ColumnHeaderAudioBitrate", columnHeaderAudioBitrate, "Width", false);
+			form.AddValue ("ListViewAudioTitle", columnHeaderAudioTitle, "Width", false);
+			form.AddValue ("ColumnHeaderAudioBitrate", columnHeaderAudioBitrate, "Width", false);
 		}
 
 		if (player != null)
@@ -286,11 +286,11 @@ internal sealed partial class PlaylistPanel : ModuleControl, IMediaControl
 		{
 			object obj;
 				
-			if ((obj = form.loadControl (Name + "Volume")) != null)
+			if ((obj = form.GetValue (Name + "Volume")) != null)
 			{
 				player.Volume = (int) obj;
 			}
-			obj = form.loadControl (Name + "Guids");
+			obj = form.GetValue (Name + "Guids");
 		
 			// A saved Guids array is applied only if its length equals the current playlist.Guids
 			// length. Anything else, such as a missing entry, a different type or a different
@@ -299,7 +299,7 @@ internal sealed partial class PlaylistPanel : ModuleControl, IMediaControl
 			{
 				playlist.Guids = ( Guid[] )obj;
 			}
-			obj = form.loadControl (Name + "Stores");
+			obj = form.GetValue (Name + "Stores");
 		
 			// Stores follow the same rule as Guids: the saved array replaces the current one only
 			// when its type and length both match.
@@ -307,8 +307,8 @@ internal sealed partial class PlaylistPanel : ModuleControl, IMediaControl
 			{
 				playlist.Stores = ( StoreElement[] )obj;
 			}
-			form.loadControl ("ListViewAudioTitle", columnHeaderAudioTitle, "Width");
-			form.loadControl ("ColumnHeaderAudioBitrate", columnHeaderAudioBitrate, "Width");
+			form.GetValue ("ListViewAudioTitle", columnHeaderAudioTitle, "Width");
+			form.GetValue ("ColumnHeaderAudioBitrate", columnHeaderAudioBitrate, "Width");
 		}
 		this.restorePlaylist ();
 		// The track bar is set from player.Volume only after the saved volume has been applied. It

@@ -176,7 +176,7 @@ internal sealed partial class MainForm : BaseForm, IPlayer {
 	/// Gets the type to use for the Preferences dialog.
 	/// </summary>
 	public Type GetTypePreferences() {
-		return typeof(VOMPPRO.Options.PreferencesPro);
+		return typeof(RALRATRO.Core.Options.Preferences);
 	}
 	
 	/// <summary>

@@ -37,6 +37,11 @@ sealed class GeneralOptionsControl : ModuleControl, IOptionsControl
     applicationFolderRadioButton.Text = string.Empty;
   }
 
+  public GeneralOptionsControl(Module module) : this()
+  {
+    this.module = module;
+  }
+
   protected override void Dispose(bool disposing)
   {
     if (disposing && (this.components != null))
@@ -237,7 +242,7 @@ sealed class GeneralOptionsControl : ModuleControl, IOptionsControl
   /// <summary>
   /// Auto-loading is only offered while the playlist check is on.
   /// </summary>
-  public override void UpdateAutoLoadEnabled()
+  public override void UpdateControlStates()
   {
     autoLoadPlaylistCheckBox.Enabled = checkNewPlaylistCheckBox.Checked;
   }

@@ -26,6 +26,11 @@ internal sealed class OptionsPanel : ModuleControl, IOptionsControl
 		InitializeComponent();
 	}
 
+	public OptionsPanel(Module module) : this()
+	{
+		this.module = module;
+	}
+
 	/// <summary>
 	/// Loads the boxes from preferences only once, so leaving the page and coming back keeps
 	/// unsaved changes.

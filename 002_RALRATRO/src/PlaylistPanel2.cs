@@ -107,7 +107,7 @@ internal sealed partial class PlaylistPanel2 : ModuleControl, IMessageFilter, IM
 
     public void AddGroup()
     {
-        playlistWrapper.AddGroup(new AddGroupDelegate(ValueInputDialog.Prompt));
+        playlistWrapper.AddGroup(new AddGroupDelegate(RALRATRO.InputDialog.ShowInputDialog));
     }
 
     public void AddElement()
@@ -117,7 +117,7 @@ internal sealed partial class PlaylistPanel2 : ModuleControl, IMessageFilter, IM
 
     public void Edit()
     {
-        playlistWrapper.Edit(new AddElementDelegate(StreamSettingsDialog.TryEdit), new AddGroupDelegate(ValueInputDialog.Prompt));
+        playlistWrapper.Edit(new AddElementDelegate(StreamSettingsDialog.TryEdit), new AddGroupDelegate(RALRATRO.InputDialog.ShowInputDialog));
     }
 
     public void Find()

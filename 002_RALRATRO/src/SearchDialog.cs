@@ -228,14 +228,14 @@ internal sealed class SearchDialog : BaseForm
 		SearchBox.TabIndex = 4;
 		SearchBox.Text = StringResources.LoadString(-1215411089);
 		SearchBox.KeyDown += SearchBox_KeyDown;
-		BindAction(OkButton, actionOk);
+		SetAction(OkButton, actionOk);
 		OkButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
 		OkButton.Location = new Point(200, 344);
 		OkButton.Name = StringResources.LoadString(-1215410240);
 		OkButton.Size = new Size(90, 25);
 		OkButton.TabIndex = 5;
 		OkButton.Values.Text = StringResources.LoadString(-1215410228);
-		BindAction(CancelButton, actionCancel);
+		SetAction(CancelButton, actionCancel);
 		CancelButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
 		CancelButton.Location = new Point(296, 344);
 		CancelButton.Name = StringResources.LoadString(-1215410245);

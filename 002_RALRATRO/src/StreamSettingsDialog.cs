@@ -1,5 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
+using RALRATRO;
+using Localize = RALRATRO.Core.Localize;
 using RALRATRO.Core;
 using Keys = System.Windows.Forms.Keys;
 using DialogResult = System.Windows.Forms.DialogResult;
@@ -277,6 +279,9 @@ internal sealed class StreamSettingsDialog : InputDialog
         if (OnInput != null)
         {
             ValueInputEventArgs e = new ValueInputEventArgs();
+            e.ValueName = InputTextBox.Text;
+            e.Author = tbDescription.Text;
+            e.Album = tbUrl.Text;
             OnInput(InputTextBox.Text, tbName.Text, e);
             if (e.Handled)
                 return;

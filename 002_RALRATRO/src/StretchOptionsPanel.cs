@@ -17,6 +17,11 @@ internal sealed class StretchOptionsPanel : ModuleControl, IOptionsControl
         InitializeComponent();
     }
 
+    public StretchOptionsPanel(Module module) : this()
+    {
+        this.module = module;
+    }
+
     protected override void Dispose(bool disposing)
     {
         if (disposing && components != null)

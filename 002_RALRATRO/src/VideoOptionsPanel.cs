@@ -26,11 +26,16 @@ internal sealed class VideoOptionsPanel : ModuleControl, IOptionsControl
     public VideoOptionsPanel()
     {
         InitializeComponent();
-        // Both combo boxes share these handlers, so rp() is inactive while either list is open.
+        // Both combo boxes share these handlers, so GetActions() is inactive while either list is open.
         cmbGrouping.DropDown += new EventHandler(ComboBox_DropDown);
         cmbGrouping.DropDownClosed += new EventHandler(ComboBox_DropDownClosed);
         cmbControlsLocation.DropDown += new EventHandler(ComboBox_DropDown);
         cmbControlsLocation.DropDownClosed += new EventHandler(ComboBox_DropDownClosed);
+    }
+
+    public VideoOptionsPanel(Module module) : this()
+    {
+        this.module = module;
     }
 
     protected override void Dispose(bool disposing)
@@ -255,12 +260,12 @@ internal sealed class VideoOptionsPanel : ModuleControl, IOptionsControl
     /// </summary>
     private void ComboBox_DropDown(object sender, EventArgs e)
     {
-        ((BaseForm)this.FindForm()).rp().Active = false;
+        ((BaseForm)this.FindForm()).GetActions().Active = false;
     }
 
     private void ComboBox_DropDownClosed(object sender, EventArgs e)
     {
-        ((BaseForm)this.FindForm()).rp().Active = true;
+        ((BaseForm)this.FindForm()).GetActions().Active = true;
     }
 
     public override void UpdateControlStates()

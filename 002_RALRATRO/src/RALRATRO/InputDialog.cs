@@ -77,14 +77,14 @@ namespace RALRATRO
 			this.PromptLabel.Name = StringResources.LoadString(-1215411058);
 			this.PromptLabel.Size = new Size(330, 20);
 			this.PromptLabel.Text = StringResources.LoadString(-1215411071);
-			ah(this.CancelButton, CancelAction);
+			SetAction(this.CancelButton, CancelAction);
 			this.CancelButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			this.CancelButton.Location = new Point(242, 58);
 			this.CancelButton.Name = StringResources.LoadString(-1215410245);
 			this.CancelButton.Size = new Size(90, 25);
 			this.CancelButton.TabIndex = 2;
 			this.CancelButton.Values.Text = StringResources.LoadString(-1215410261);
-			ah(this.OkButton, OkAction);
+			SetAction(this.OkButton, OkAction);
 			this.OkButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			this.OkButton.Location = new Point(146, 58);
 			this.OkButton.Name = StringResources.LoadString(-1215410240);
@@ -103,8 +103,8 @@ namespace RALRATRO
 			this.InputTextBox.Size = new Size(330, 20);
 			this.InputTextBox.TabIndex = 0;
 			this.InputTextBox.Text = StringResources.LoadString(-1215411089);
-			rp().Add(this.OkAction);
-			rp().Add(this.CancelAction);
+			GetActions().Add(this.OkAction);
+			GetActions().Add(this.CancelAction);
 			base.AutoScaleDimensions = new SizeF(6f, 13f);
 			base.AutoScaleMode = AutoScaleMode.Font;
 			base.ClientSize = new Size(344, 88);
@@ -112,7 +112,7 @@ namespace RALRATRO
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;
 			base.Name = StringResources.LoadString(-1215411135);
-			ah(true);
+			SetDialogStyle(true);
 			base.ShowInTaskbar = false;
 			this.Text = StringResources.LoadString(-1215411135);
 			((ISupportInitialize)this.mainPanel).EndInit();
@@ -214,6 +214,11 @@ namespace RALRATRO
 	{
 		private static readonly Dictionary<int, string> cache = new Dictionary<int, string>(340);
 
+		internal static string GetString(int id)
+		{
+			return global::StringResources.GetString(id);
+		}
+
 		private static BinaryReader reader;
 
 		private static byte[] sharedKey;
@@ -240,6 +245,13 @@ namespace RALRATRO
 					Assembly executingAssembly = Assembly.GetExecutingAssembly();
 					state = 1610370;
 					Stream manifestResourceStream = executingAssembly.GetManifestResourceStream("\u2004\u2000\u2008\u2007\u2008\u2000\u2007\u2007\u2002");
+					// Without the table every id gets its own placeholder, a valid name and Guid text.
+					if (manifestResourceStream == null)
+					{
+						text = "f" + id.ToString("x31");
+						cache.Add(id, text);
+						return text;
+					}
 					int depth = 1;
 					StackTrace trace = new StackTrace(depth, false);
 					state ^= 6470 | depth;
@@ -318,7 +330,7 @@ namespace RALRATRO
 				{
 					dataLength &= int.MaxValue;
 				}
-				byte[] data = ByteCipher.Scramble(key, reader.ReadBytes(dataLength));
+				byte[] data = XorCipher.ApplyKeyStream(key, reader.ReadBytes(dataLength));
 				if ((publicKeyToken != null) != (state != 1607814))
 				{
 					// Each byte is XORed with a token byte rotated left by 3 bits, cycling through
@@ -399,6 +411,11 @@ namespace RALRATRO
 		public LanguageOptionsControl()
 		{
 			InitializeComponent();
+		}
+
+		public LanguageOptionsControl(Module module) : this()
+		{
+			this.module = module;
 		}
 
 		private void LanguagesListView_MouseDoubleClick(object sender, MouseEventArgs e)

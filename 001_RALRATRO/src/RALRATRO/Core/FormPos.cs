@@ -42,5 +42,26 @@ namespace RALRATRO.Core
 			}
 			catch { return false; }
 		}
+
+		/// <summary>
+		/// Writes the bounds in the order Read takes them (left, top, width, height, state) as the
+		/// attributes of one element, with no declaration before it.
+		/// </summary>
+		public static void Write(Form form, int[] values)
+		{
+			string xmlpath = Path.Combine(Paths.GetCacheDirectory(), form.Name + "Form.vop");
+			string[] names = { "x", "y", "w", "h", "state" };
+			try
+			{
+				using (XmlTextWriter xtw = new XmlTextWriter(xmlpath, System.Text.Encoding.UTF8))
+				{
+					xtw.WriteStartElement("bounds");
+					for (int i = 0; i < names.Length; i++)
+						xtw.WriteAttributeString(names[i], values[i].ToString());
+					xtw.WriteEndElement();
+				}
+			}
+			catch { }
+		}
 	}
 }

@@ -78,6 +78,41 @@ namespace RALRATRO.Core
 			return _product;
 		}
 
+		/// <summary>The program's name, as its title.</summary>
+		internal static string NAME
+		{
+			get { return Title; }
+		}
+
+		internal static string COMPANY
+		{
+			get { return GetCompany(); }
+		}
+
+		/// <summary>The support address shown in the about window, from the assembly's metadata.</summary>
+		internal static string MAIL_SUPPORT
+		{
+			get { return GetMetadata("MailSupport"); }
+		}
+
+		/// <summary>The web site the about window and the support menu open, from the assembly's metadata.</summary>
+		internal static string SITE
+		{
+			get { return GetMetadata("Site"); }
+		}
+
+		private static string GetMetadata(string key)
+		{
+			foreach (AssemblyMetadataAttribute a in GetAssembly().GetCustomAttributes(typeof(AssemblyMetadataAttribute), false))
+			{
+				if (a.Key == key)
+				{
+					return a.Value;
+				}
+			}
+			return string.Empty;
+		}
+
 		public static string Program
 		{
 			get { return GetDescription(); }

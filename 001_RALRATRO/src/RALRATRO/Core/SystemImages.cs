@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Drawing;
-using RALRATRO.Core.Properties;
 
 namespace RALRATRO.Core
 {

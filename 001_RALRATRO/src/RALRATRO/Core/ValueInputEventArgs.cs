@@ -20,5 +20,14 @@ namespace RALRATRO.Core
 		}
 
 		private bool handled = false;
+
+		/// <summary>The name typed in the station dialog.</summary>
+		public string ValueName { get; set; }
+
+		/// <summary>The description typed in the station dialog.</summary>
+		public string Author { get; set; }
+
+		/// <summary>The web site typed in the station dialog.</summary>
+		public string Album { get; set; }
 	}
 }

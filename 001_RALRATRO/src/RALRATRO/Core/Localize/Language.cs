@@ -17,7 +17,7 @@ namespace RALRATRO.Core.Localize
 		private Version _ver;
 
 		/// <summary>
-		/// Unused names for the id and value fields of a text entry.
+		/// Names of the id and value fields of a text entry in a language file.
 		/// </summary>
 		private static readonly string ID = "id";
 		private static readonly string VALUE = "value";
@@ -112,6 +112,60 @@ namespace RALRATRO.Core.Localize
 			string key = id;
 			string str = value;
 			dictionary.Add(key, str);
+		}
+
+		/// <summary>
+		/// Reads the language's name, author, version and every text from its file; a file that
+		/// cannot be read leaves the language not loaded.
+		/// </summary>
+		internal void ReadInformation()
+		{
+			System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+			document.XmlResolver = null;
+			document.Load(this._fileName);
+			System.Xml.XmlElement root = document.DocumentElement;
+			this._cultureName = root.GetAttribute("name");
+			this._displayName = root.GetAttribute("author");
+			Version version;
+			this._ver = Version.TryParse(root.GetAttribute("version"), out version) ? version : null;
+			foreach (System.Xml.XmlElement text in root.GetElementsByTagName("text"))
+			{
+				this._dictionary[text.GetAttribute(ID)] = text.GetAttribute(VALUE);
+			}
+			this._isLoaded = !string.IsNullOrEmpty(this._cultureName);
+		}
+
+		/// <summary>
+		/// Writes the language to its file, in UTF-8, so ReadInformation reads it back; a file that
+		/// cannot be written is left as it was.
+		/// </summary>
+		internal void WriteStrings()
+		{
+			try
+			{
+				using (System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter(this._fileName, System.Text.Encoding.UTF8))
+				{
+					writer.Formatting = System.Xml.Formatting.Indented;
+					writer.WriteStartDocument();
+					writer.WriteStartElement("language");
+					writer.WriteAttributeString("name", this._cultureName);
+					writer.WriteAttributeString("author", this._displayName);
+					writer.WriteAttributeString("version", this._ver == null ? string.Empty : this._ver.ToString());
+					foreach (KeyValuePair<string, string> text in this._dictionary)
+					{
+						writer.WriteStartElement("text");
+						writer.WriteAttributeString(ID, text.Key);
+						writer.WriteAttributeString(VALUE, text.Value);
+						writer.WriteEndElement();
+					}
+					writer.WriteEndElement();
+					writer.WriteEndDocument();
+				}
+				this._isLoaded = true;
+			}
+			catch (Exception)
+			{
+			}
 		}
 
 		public override string ToString()

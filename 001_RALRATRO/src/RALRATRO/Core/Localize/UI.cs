@@ -1160,6 +1160,66 @@ namespace RALRATRO.Core.Localize
     /// </summary>
     public static readonly string STR_WEB = StringResources.GetString(-853272035);
 
+    /// <summary>
+    /// UI resource key "STR_ERROR_PLAY".
+    /// </summary>
+    public const string STR_ERROR_PLAY = "STR_ERROR_PLAY";
+
+    /// <summary>
+    /// UI resource key "STR_FORMAT_ERROR".
+    /// </summary>
+    public const string STR_FORMAT_ERROR = "STR_FORMAT_ERROR";
+
+    /// <summary>
+    /// UI resource key "STR_FILL_REQUIRED_FIELDS".
+    /// </summary>
+    public const string STR_FILL_REQUIRED_FIELDS = "STR_FILL_REQUIRED_FIELDS";
+
+    /// <summary>
+    /// UI resource key "STR_INTEGRATED_PLAYER_NOT_AVAILABLE".
+    /// </summary>
+    public const string STR_INTEGRATED_PLAYER_NOT_AVAILABLE = "STR_INTEGRATED_PLAYER_NOT_AVAILABLE";
+
+    /// <summary>
+    /// UI resource key "STR_INTEGRATED_PLAYER_UNAVAILABLE".
+    /// </summary>
+    public const string STR_INTEGRATED_PLAYER_UNAVAILABLE = "STR_INTEGRATED_PLAYER_UNAVAILABLE";
+
+    /// <summary>
+    /// UI resource key "STR_NOT_INSTALLED".
+    /// </summary>
+    public const string STR_NOT_INSTALLED = "STR_NOT_INSTALLED";
+
+    /// <summary>
+    /// UI resource key of the player name, named as TypePlayer.WMP; with no text it shows as that name.
+    /// </summary>
+    public const string STR_WMP = "WMP";
+
+    /// <summary>
+    /// UI resource key of the player name, named as TypePlayer.VLC; with no text it shows as that name.
+    /// </summary>
+    public const string STR_VLC = "VLC";
+
+    /// <summary>
+    /// UI resource key of the player name, named as TypePlayer.Shockwave; with no text it shows as that name.
+    /// </summary>
+    public const string STR_SHOCKWAVE = "Shockwave";
+
+    /// <summary>
+    /// UI resource key of the station settings' player type at the same index of TypePlayer.
+    /// </summary>
+    public const string STR_C3_10_SPOTIFY = STR_WMP;
+
+    /// <summary>
+    /// UI resource key of the station settings' player type at the same index of TypePlayer.
+    /// </summary>
+    public const string STR_C3_10_TWITCH = STR_VLC;
+
+    /// <summary>
+    /// UI resource key of the station settings' player type at the same index of TypePlayer.
+    /// </summary>
+    public const string STR_C3_10_YOUTUBE = STR_SHOCKWAVE;
+
     #endregion // General
   } // class UI
 } // namespace RALRATRO.Core.Localize

@@ -1,4 +1,3 @@
-using RALRATRO.Core.Properties;
 using System.ComponentModel;
 
 namespace RALRATRO.Core.Options

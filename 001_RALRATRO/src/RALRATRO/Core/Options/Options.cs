@@ -24,10 +24,15 @@ namespace RALRATRO.Core.Options
             {
                 this.properties = TypeDescriptor.GetProperties(this);
             }
-            AttributeCollection attributes = this.properties[nameProperty].Attributes;
+            PropertyDescriptor property = this.properties[nameProperty];
+            if (property == null)
+            {
+                return default(T);
+            }
+            AttributeCollection attributes = property.Attributes;
             DefaultValueAttribute attribute = (DefaultValueAttribute) attributes[typeof(DefaultValueAttribute)];
-            // Throws if nameProperty names no property; with no DefaultValue attribute it returns
-            // default(T), and a wrong T fails the cast.
+            // A name that is no property, or one with no DefaultValue attribute, gives default(T);
+            // a wrong T fails the cast.
             return ((attribute == null) ? default(T) : ((T) attribute.Value));
         }
 

@@ -186,7 +186,7 @@ namespace RALRATRO.Core.Options
 		}
 
 		[XmlElement]
-		[DefaultValue(Grouping.File)]
+		[DefaultValue(Grouping.Country)]
 		public Grouping GroupingAudio {
 			get {
 				return groupingAudio;
@@ -201,7 +201,7 @@ namespace RALRATRO.Core.Options
 		}
 
 		[XmlElement]
-		[DefaultValue(Grouping.File)]
+		[DefaultValue(Grouping.Country)]
 		public Grouping GroupingVideo {
 			get {
 				return groupingVideo;
@@ -246,7 +246,7 @@ namespace RALRATRO.Core.Options
 		}
 
 		[XmlElement]
-		[DefaultValue(Displaying.List)]
+		[DefaultValue(Displaying.Taskbar)]
 		public Displaying Displaying {
 			get {
 				return displaying;

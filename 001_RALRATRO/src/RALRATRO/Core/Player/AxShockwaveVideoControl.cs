@@ -320,7 +320,7 @@ namespace RALRATRO.Core.Player
 				this.songName = name;
 				// The entity is picked before loading, so callbacks from the new movie are parsed
 				// by the matching entity.
-				this.playerEntity = PlayerFactory.GetEntity(probePlayer, url);
+				this.playerEntity = PlayerFactory.GetPlayer(probePlayer, url);
 
 				// A url of the form "movie|vars" splits at the first '|': "a.swf|x=1" loads
 				// "a.swf" with FlashVars "x=1".

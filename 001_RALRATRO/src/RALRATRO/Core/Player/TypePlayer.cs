@@ -7,6 +7,10 @@ namespace RALRATRO.Core.Player
 	{
 		WMP,
 		VLC,
-		Shockwave
+		Shockwave,
+		/// <summary>No engine chosen.</summary>
+		NONE,
+		/// <summary>No engine chosen yet; the online state still comes from the WMP control.</summary>
+		Online
 	}
 }

@@ -16,7 +16,7 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_GENERAL")]
         [Description("Общие")]
-        [System.Runtime.InteropServices.GuidAttribute("af4f55eb-9fdb-4c68-af82-db9ea5a45b50")]
+        [GuidAttribute("af4f55eb-9fdb-4c68-af82-db9ea5a45b50")]
         Empty = 0,
         /// <summary>
         /// The Description text is the display name used alongside the key. Changing it changes
@@ -24,7 +24,7 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_CATEGORY_VARIOUS")]
         [Description("Разное")]
-        [System.Runtime.InteropServices.GuidAttribute("dcd11224-8731-4d55-84e9-b8377627e6f0")]
+        [GuidAttribute("dcd11224-8731-4d55-84e9-b8377627e6f0")]
         Various = 1,
         /// <summary>
         /// The three attributes travel together on every member. A new member needs all three, and
@@ -33,55 +33,55 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_CATEGORY_ROCK")]
         [Description("Рок")]
-        [System.Runtime.InteropServices.GuidAttribute("229d0f9e-5986-441a-a665-fad6dc7ef3aa")]
+        [GuidAttribute("229d0f9e-5986-441a-a665-fad6dc7ef3aa")]
         Rock = 2,
         [LocalizedDescription("STR_CATEGORY_CLASSICAL")]
         [Description("Классика")]
-        [System.Runtime.InteropServices.GuidAttribute("d27bf53f-204a-4ea3-953d-8d4c7875589c")]
+        [GuidAttribute("d27bf53f-204a-4ea3-953d-8d4c7875589c")]
         Classical = 3,
         [LocalizedDescription("STR_CATEGORY_DISCO")]
         [Description("Диско")]
-        [System.Runtime.InteropServices.GuidAttribute("aa53f06d-df97-49c7-96b8-99af76b81881")]
+        [GuidAttribute("aa53f06d-df97-49c7-96b8-99af76b81881")]
         Disco = 4,
         [LocalizedDescription("STR_CATEGORY_DANCE")]
         [Description("Танцевальная/Клубная")]
-        [System.Runtime.InteropServices.GuidAttribute("d7c3154f-3f7a-4e2b-a37d-1b4f7de5a566")]
+        [GuidAttribute("d7c3154f-3f7a-4e2b-a37d-1b4f7de5a566")]
         Dance = 5,
         [LocalizedDescription("STR_CATEGORY_POP")]
         [Description("Поп")]
-        [System.Runtime.InteropServices.GuidAttribute("0cedef73-80a1-4c0f-a5f7-07e520f180ab")]
+        [GuidAttribute("0cedef73-80a1-4c0f-a5f7-07e520f180ab")]
         Pop = 6,
         [LocalizedDescription("STR_CATEGORY_ELECTRONIC")]
         [Description("Электронная")]
-        [System.Runtime.InteropServices.GuidAttribute("50006a3c-129b-48fa-b791-a6eb9f241b07")]
+        [GuidAttribute("50006a3c-129b-48fa-b791-a6eb9f241b07")]
         Electronic = 7,
         [LocalizedDescription("STR_CATEGORY_RADIO")]
         [Description("Радио")]
-        [System.Runtime.InteropServices.GuidAttribute("a7d906a8-0a39-42c7-bb42-74f6697f240a")]
+        [GuidAttribute("a7d906a8-0a39-42c7-bb42-74f6697f240a")]
         Radio = 8,
         [LocalizedDescription("STR_CATEGORY_RETRO")]
         [Description("Ретро")]
-        [System.Runtime.InteropServices.GuidAttribute("ec838bd3-83c6-48aa-968d-90175424e397")]
+        [GuidAttribute("ec838bd3-83c6-48aa-968d-90175424e397")]
         Retro = 9,
         [LocalizedDescription("STR_CATEGORY_POP_ROCK")]
         [Description("Поп-Рок")]
-        [System.Runtime.InteropServices.GuidAttribute("7d98f381-df09-4e0e-9c41-bb59e31408a9")]
+        [GuidAttribute("7d98f381-df09-4e0e-9c41-bb59e31408a9")]
         PopRock = 10,
         [LocalizedDescription("STR_CATEGORY_RELAX")]
         [Description("Фоновая/Релакс")]
-        [System.Runtime.InteropServices.GuidAttribute("be3e3c81-9e4b-453c-883d-e5519bcda7af")]
+        [GuidAttribute("be3e3c81-9e4b-453c-883d-e5519bcda7af")]
         Relax = 11,
         [LocalizedDescription("STR_CATEGORY_ARTISTS")]
         [Description("Исполнители")]
-        [System.Runtime.InteropServices.GuidAttribute("cb8cfcd8-9d30-4596-880c-515bd1841531")]
+        [GuidAttribute("cb8cfcd8-9d30-4596-880c-515bd1841531")]
         Artists = 12,
         [LocalizedDescription("STR_CATEGORY_HUMOR")]
         [Description("Юмор")]
-        [System.Runtime.InteropServices.GuidAttribute("fc4e6a5f-1931-44c0-88e7-ade097cb22a1")]
+        [GuidAttribute("fc4e6a5f-1931-44c0-88e7-ade097cb22a1")]
         Humor = 13,
         [LocalizedDescription("STR_CATEGORY_WORLD")]
         [Description("Этническая")]
-        [System.Runtime.InteropServices.GuidAttribute("eb311b99-9393-463d-8c4e-3538eea6cec6")]
+        [GuidAttribute("eb311b99-9393-463d-8c4e-3538eea6cec6")]
         World = 14,
         /// <summary>
         /// STR_CATEGORY_CHILDREN is shared with CategoryVideo.Children. Each still has its own Guid
@@ -89,27 +89,27 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_CATEGORY_CHILDREN")]
         [Description("Детские")]
-        [System.Runtime.InteropServices.GuidAttribute("db50a6dd-f1e7-4cd4-a3bd-186918b8bc9b")]
+        [GuidAttribute("db50a6dd-f1e7-4cd4-a3bd-186918b8bc9b")]
         Children = 15,
         [LocalizedDescription("STR_CATEGORY_COUNTRY_MUSIC")]
         [Description("Кантри")]
-        [System.Runtime.InteropServices.GuidAttribute("befc280a-1839-451e-b9e4-d9fa82311e2b")]
+        [GuidAttribute("befc280a-1839-451e-b9e4-d9fa82311e2b")]
         Country = 16,
         [LocalizedDescription("STR_CATEGORY_FOLK")]
         [Description("Фольклорная")]
-        [System.Runtime.InteropServices.GuidAttribute("a6a565c0-7e6e-4e9f-99ee-05470950900a")]
+        [GuidAttribute("a6a565c0-7e6e-4e9f-99ee-05470950900a")]
         Folk = 17,
         [LocalizedDescription("STR_CATEGORY_CHANSON")]
         [Description("Шансон")]
-        [System.Runtime.InteropServices.GuidAttribute("0ae20001-0692-455a-8b46-533990159e3f")]
+        [GuidAttribute("0ae20001-0692-455a-8b46-533990159e3f")]
         Chanson = 18,
         [LocalizedDescription("STR_CATEGORY_SPOKEN")]
         [Description("Разговорный")]
-        [System.Runtime.InteropServices.GuidAttribute("4ef16fee-8f3f-449f-8614-0e1f033bbc67")]
+        [GuidAttribute("4ef16fee-8f3f-449f-8614-0e1f033bbc67")]
         Spoken = 19,
         [LocalizedDescription("STR_CATEGORY_INSTRUMENTAL")]
         [Description("Инструментальная")]
-        [System.Runtime.InteropServices.GuidAttribute("c7bb23b1-14bc-45da-88f8-1f86be2169c5")]
+        [GuidAttribute("c7bb23b1-14bc-45da-88f8-1f86be2169c5")]
         Instrumental = 20,
         /// <summary>
         /// The value jumps from 20 to 22. Renumbering to close the gap would change the number of
@@ -117,7 +117,7 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_CATEGORY_JAZZ_BLUES")]
         [Description("Джаз и Блюз")]
-        [System.Runtime.InteropServices.GuidAttribute("b2b8a64e-9848-43aa-bc15-a9e16c598e48")]
+        [GuidAttribute("b2b8a64e-9848-43aa-bc15-a9e16c598e48")]
         JazzBlues = 22,
         /// <summary>
         /// The value jumps to 23 and then to 26 for the next member. Existing numbers stay as they
@@ -125,15 +125,15 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_CATEGORY_RAP_HIP_RNB")]
         [Description("Рэп/Хип-хоп/R'n'B/Регги")]
-        [System.Runtime.InteropServices.GuidAttribute("4be2fcc9-ca3e-4b66-a509-87eab1be6ef1")]
+        [GuidAttribute("4be2fcc9-ca3e-4b66-a509-87eab1be6ef1")]
         RapHipRnb = 23,
         [LocalizedDescription("STR_CATEGORY_ALTERNATIVE")]
         [Description("Альтернатива")]
-        [System.Runtime.InteropServices.GuidAttribute("f1ea6e51-9e28-4073-864b-2a30f30dbce9")]
+        [GuidAttribute("f1ea6e51-9e28-4073-864b-2a30f30dbce9")]
         Alternative = 26,
         [LocalizedDescription("STR_CATEGORY_CLASSICROCK")]
         [Description("Классический рок")]
-        [System.Runtime.InteropServices.GuidAttribute("be8d2e1b-fc72-43fb-80d0-8e5a0cfaf42a")]
+        [GuidAttribute("be8d2e1b-fc72-43fb-80d0-8e5a0cfaf42a")]
         ClassicRock = 27,
         /// <summary>
         /// This is the highest value (28), but there are only 26 members, so the member count and
@@ -141,7 +141,7 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_CATEGORY_METAL")]
         [Description("Хард-рок и метал")]
-        [System.Runtime.InteropServices.GuidAttribute("d708f470-c7bd-4678-96f6-456ee6c6bf91")]
+        [GuidAttribute("d708f470-c7bd-4678-96f6-456ee6c6bf91")]
         Metal = 28
     }
     /// <summary>
@@ -157,38 +157,38 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_GENERAL")]
         [Description("Общие")]
-        [System.Runtime.InteropServices.GuidAttribute("b53eb997-4181-4604-8503-805c31f2404a")]
+        [GuidAttribute("b53eb997-4181-4604-8503-805c31f2404a")]
         Empty = 0,
         [LocalizedDescription("STR_CATEGORY_MUSIC")]
         [Description("Музыка")]
-        [System.Runtime.InteropServices.GuidAttribute("c21247a5-6724-44e6-b885-0cc5838d1c51")]
+        [GuidAttribute("c21247a5-6724-44e6-b885-0cc5838d1c51")]
         Music = 1,
         [LocalizedDescription("STR_CATEGORY_NEWS")]
         [Description("Новости")]
-        [System.Runtime.InteropServices.GuidAttribute("0750cc53-8236-4dde-857c-191a4938e34d")]
+        [GuidAttribute("0750cc53-8236-4dde-857c-191a4938e34d")]
         News = 2,
         [LocalizedDescription("STR_CATEGORY_TV")]
         [Description("Телевидение")]
-        [System.Runtime.InteropServices.GuidAttribute("8167242a-51eb-45f0-8a52-28f13bd5979a")]
+        [GuidAttribute("8167242a-51eb-45f0-8a52-28f13bd5979a")]
         TV = 3,
         [LocalizedDescription("STR_CATEGORY_MOVIES")]
         [Description("Фильмы")]
-        [System.Runtime.InteropServices.GuidAttribute("1bd8d5a7-36df-42fd-bd00-1467c7ac547a")]
+        [GuidAttribute("1bd8d5a7-36df-42fd-bd00-1467c7ac547a")]
         Movies = 4,
         [LocalizedDescription("STR_CATEGORY_SPORT")]
         [Description("Спорт")]
-        [System.Runtime.InteropServices.GuidAttribute("37ae2726-ca12-4261-89b4-a74e9eff436a")]
+        [GuidAttribute("37ae2726-ca12-4261-89b4-a74e9eff436a")]
         Sport = 5,
         [LocalizedDescription("STR_CATEGORY_ENTERTAINMENT")]
         [Description("Развлечения")]
-        [System.Runtime.InteropServices.GuidAttribute("fd403205-8061-43b7-8e17-92631bc2f0a9")]
+        [GuidAttribute("fd403205-8061-43b7-8e17-92631bc2f0a9")]
         Entertainment = 6,
         /// <summary>
         /// The same key as CategoryAudio.Children, with a different Guid.
         /// </summary>
         [LocalizedDescription("STR_CATEGORY_CHILDREN")]
         [Description("Детские")]
-        [System.Runtime.InteropServices.GuidAttribute("38225645-e35d-4c0c-b420-40f2d0982b75")]
+        [GuidAttribute("38225645-e35d-4c0c-b420-40f2d0982b75")]
         Children = 7,
         /// <summary>
         /// The member name Webcams and the key STR_CATEGORY_CAMERAS differ. Lookups by key must use
@@ -196,19 +196,19 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_CATEGORY_CAMERAS")]
         [Description("Вебкамеры")]
-        [System.Runtime.InteropServices.GuidAttribute("d0444aff-8473-460c-8f3c-36053035c454")]
+        [GuidAttribute("d0444aff-8473-460c-8f3c-36053035c454")]
         Webcams = 8,
         [LocalizedDescription("STR_CATEGORY_HOBBY")]
         [Description("Увлечения")]
-        [System.Runtime.InteropServices.GuidAttribute("bb5b4e02-ced0-4926-8dfb-fec37785c629")]
+        [GuidAttribute("bb5b4e02-ced0-4926-8dfb-fec37785c629")]
         Hobby = 9,
         [LocalizedDescription("STR_CATEGORY_SCIENCE")]
         [Description("Познавательные")]
-        [System.Runtime.InteropServices.GuidAttribute("e27f2e55-1e5a-454f-93b8-67cebd72d187")]
+        [GuidAttribute("e27f2e55-1e5a-454f-93b8-67cebd72d187")]
         Science = 10,
         [LocalizedDescription("STR_CATEGORY_INFORMATIONAL")]
         [Description("Информационные")]
-        [System.Runtime.InteropServices.GuidAttribute("a36ce37c-6108-4f0a-97f2-dc7dcfb1a107")]
+        [GuidAttribute("a36ce37c-6108-4f0a-97f2-dc7dcfb1a107")]
         Informational = 11,
         /// <summary>
         /// The member is Regional while the key is STR_CATEGORY_REGIONS, so keys cannot be built
@@ -216,19 +216,19 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_CATEGORY_REGIONS")]
         [Description("Региональные")]
-        [System.Runtime.InteropServices.GuidAttribute("b7d5c330-68b3-4a54-90b3-98bfb2f7e312")]
+        [GuidAttribute("b7d5c330-68b3-4a54-90b3-98bfb2f7e312")]
         Regional = 12,
         [LocalizedDescription("STR_CATEGORY_BUSINESS")]
         [Description("Новости бизнеса")]
-        [System.Runtime.InteropServices.GuidAttribute("17cccfdb-1882-4597-a31b-5d37f923ecf3")]
+        [GuidAttribute("17cccfdb-1882-4597-a31b-5d37f923ecf3")]
         Business = 13,
         [LocalizedDescription("STR_CATEGORY_EDUCATIONAL")]
         [Description("Образовательные")]
-        [System.Runtime.InteropServices.GuidAttribute("fc8f57d1-b02d-4356-b270-722ff5758c1c")]
+        [GuidAttribute("fc8f57d1-b02d-4356-b270-722ff5758c1c")]
         Educational = 14,
         [LocalizedDescription("STR_CATEGORY_WEATHER")]
         [Description("Погода")]
-        [System.Runtime.InteropServices.GuidAttribute("1e743e2e-2292-4cdc-a565-363e30111809")]
+        [GuidAttribute("1e743e2e-2292-4cdc-a565-363e30111809")]
         Weather = 15,
         /// <summary>
         /// This is the last value (16). A new member should take the next free number and a new
@@ -236,7 +236,7 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_CATEGORY_SHOPPING")]
         [Description("Шоппинг")]
-        [System.Runtime.InteropServices.GuidAttribute("c26064cf-8a1c-44c5-95e2-535795722693")]
+        [GuidAttribute("c26064cf-8a1c-44c5-95e2-535795722693")]
         Shopping = 16
     }
 }

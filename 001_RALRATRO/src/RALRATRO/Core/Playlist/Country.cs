@@ -13,7 +13,7 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_COUNTRY_EMPTY")]
         [Description("Без страны")]
-        [System.Runtime.InteropServices.GuidAttribute("ed0465d7-d6de-4d1e-8f0d-aef7f3dc742b")]
+        [GuidAttribute("ed0465d7-d6de-4d1e-8f0d-aef7f3dc742b")]
         Empty = 0,
         /// <summary>
         /// Every country carries a localization key, a fallback display name and a Guid, the same
@@ -21,19 +21,19 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_COUNTRY_RUSSIA")]
         [Description("Россия")]
-        [System.Runtime.InteropServices.GuidAttribute("f7652bcc-4a4e-4657-8aff-837c9bc9a638")]
+        [GuidAttribute("f7652bcc-4a4e-4657-8aff-837c9bc9a638")]
         Russia = 1,
         [LocalizedDescription("STR_COUNTRY_BELARUS")]
         [Description("Беларусь")]
-        [System.Runtime.InteropServices.GuidAttribute("d69ad1d3-0aae-4b6a-8fee-1890647615e3")]
+        [GuidAttribute("d69ad1d3-0aae-4b6a-8fee-1890647615e3")]
         Belarus = 2,
         [LocalizedDescription("STR_COUNTRY_UKRAINE")]
         [Description("Украина")]
-        [System.Runtime.InteropServices.GuidAttribute("ca47f3d8-da07-4fa7-ab60-0d028ad15aa9")]
+        [GuidAttribute("ca47f3d8-da07-4fa7-ab60-0d028ad15aa9")]
         Ukraine = 3,
         [LocalizedDescription("STR_COUNTRY_MOLDOVA")]
         [Description("Молдавия")]
-        [System.Runtime.InteropServices.GuidAttribute("c9f44283-e8c4-4491-b978-1bd3d22d04d6")]
+        [GuidAttribute("c9f44283-e8c4-4491-b978-1bd3d22d04d6")]
         Moldova = 4,
         /// <summary>
         /// The member name Usa and the key STR_COUNTRY_USA differ in case, so keys are read from
@@ -41,46 +41,46 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_COUNTRY_USA")]
         [Description("США")]
-        [System.Runtime.InteropServices.GuidAttribute("4487da3e-65a7-44ae-a96d-111561d95747")]
+        [GuidAttribute("4487da3e-65a7-44ae-a96d-111561d95747")]
         Usa = 5,
         [LocalizedDescription("STR_COUNTRY_BULGARIA")]
         [Description("Болгария")]
-        [System.Runtime.InteropServices.GuidAttribute("2bb32b6f-290f-4170-9e04-178603fc6aa0")]
+        [GuidAttribute("2bb32b6f-290f-4170-9e04-178603fc6aa0")]
         Bulgaria = 6,
         [LocalizedDescription("STR_COUNTRY_GERMANY")]
         [Description("Германия")]
-        [System.Runtime.InteropServices.GuidAttribute("7cbfb35a-994c-4bef-abb1-209a4a7b079e")]
+        [GuidAttribute("7cbfb35a-994c-4bef-abb1-209a4a7b079e")]
         Germany = 7,
         /// <summary>
         /// The member is UK and the key is STR_COUNTRY_UK.
         /// </summary>
         [LocalizedDescription("STR_COUNTRY_UK")]
         [Description("Великобритания")]
-        [System.Runtime.InteropServices.GuidAttribute("7dfeaf2b-2af9-4687-85e4-0313057f8dcf")]
+        [GuidAttribute("7dfeaf2b-2af9-4687-85e4-0313057f8dcf")]
         UK = 8,
         [LocalizedDescription("STR_COUNTRY_ITALY")]
         [Description("Италия")]
-        [System.Runtime.InteropServices.GuidAttribute("ab5599bc-abc8-4fce-9124-195d5b2686ca")]
+        [GuidAttribute("ab5599bc-abc8-4fce-9124-195d5b2686ca")]
         Italy = 9,
         [LocalizedDescription("STR_COUNTRY_JAPAN")]
         [Description("Япония")]
-        [System.Runtime.InteropServices.GuidAttribute("9204475c-d244-4c5f-b029-5d57546755c2")]
+        [GuidAttribute("9204475c-d244-4c5f-b029-5d57546755c2")]
         Japan = 10,
         [LocalizedDescription("STR_COUNTRY_AUSTRALIA")]
         [Description("Австралия")]
-        [System.Runtime.InteropServices.GuidAttribute("7d309b55-372f-44d2-acbf-ad8186586bc1")]
+        [GuidAttribute("7d309b55-372f-44d2-acbf-ad8186586bc1")]
         Australia = 11,
         [LocalizedDescription("STR_COUNTRY_AUSTRIA")]
         [Description("Австрия")]
-        [System.Runtime.InteropServices.GuidAttribute("7edc0396-f7bb-4d23-a4e9-f7d9ac3f3a56")]
+        [GuidAttribute("7edc0396-f7bb-4d23-a4e9-f7d9ac3f3a56")]
         Austria = 12,
         [LocalizedDescription("STR_COUNTRY_GEORGIA")]
         [Description("Грузия")]
-        [System.Runtime.InteropServices.GuidAttribute("4fab4e2c-77a8-4128-87d1-71e638bd9f1d")]
+        [GuidAttribute("4fab4e2c-77a8-4128-87d1-71e638bd9f1d")]
         Georgia = 13,
         [LocalizedDescription("STR_COUNTRY_LATVIA")]
         [Description("Латвия")]
-        [System.Runtime.InteropServices.GuidAttribute("4b51db65-b0a4-4d6b-87a3-773ef2ee1bd0")]
+        [GuidAttribute("4b51db65-b0a4-4d6b-87a3-773ef2ee1bd0")]
         Latvia = 14,
         /// <summary>
         /// The member is Czech and the key is STR_COUNTRY_CZECH, following the member name rather
@@ -88,119 +88,119 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_COUNTRY_CZECH")]
         [Description("Чехия")]
-        [System.Runtime.InteropServices.GuidAttribute("ac75d1b4-ae30-4e48-a727-ecea9a8e1cee")]
+        [GuidAttribute("ac75d1b4-ae30-4e48-a727-ecea9a8e1cee")]
         Czech = 15,
         [LocalizedDescription("STR_COUNTRY_CHINA")]
         [Description("Китай")]
-        [System.Runtime.InteropServices.GuidAttribute("46ca8fa1-58f7-48ea-868e-520d352cf29b")]
+        [GuidAttribute("46ca8fa1-58f7-48ea-868e-520d352cf29b")]
         China = 16,
         [LocalizedDescription("STR_COUNTRY_ARGENTINA")]
         [Description("Аргентина")]
-        [System.Runtime.InteropServices.GuidAttribute("e2d2c5d3-7a40-42ab-936e-46d1bb8093de")]
+        [GuidAttribute("e2d2c5d3-7a40-42ab-936e-46d1bb8093de")]
         Argentina = 17,
         [LocalizedDescription("STR_COUNTRY_BELGIUM")]
         [Description("Бельгия")]
-        [System.Runtime.InteropServices.GuidAttribute("bd34bd84-dc5c-43d5-9b4f-1d0e296521cf")]
+        [GuidAttribute("bd34bd84-dc5c-43d5-9b4f-1d0e296521cf")]
         Belgium = 18,
         [LocalizedDescription("STR_COUNTRY_BRAZIL")]
         [Description("Бразилия")]
-        [System.Runtime.InteropServices.GuidAttribute("a320060a-b57f-40fd-97cd-221284e3a8e2")]
+        [GuidAttribute("a320060a-b57f-40fd-97cd-221284e3a8e2")]
         Brazil = 19,
         [LocalizedDescription("STR_COUNTRY_HUNGARY")]
         [Description("Венгрия")]
-        [System.Runtime.InteropServices.GuidAttribute("d5ab363c-4454-4c61-9741-abff5429e49b")]
+        [GuidAttribute("d5ab363c-4454-4c61-9741-abff5429e49b")]
         Hungary = 20,
         [LocalizedDescription("STR_COUNTRY_GREECE")]
         [Description("Греция")]
-        [System.Runtime.InteropServices.GuidAttribute("2d1a0871-61bd-47ef-a933-418704df5224")]
+        [GuidAttribute("2d1a0871-61bd-47ef-a933-418704df5224")]
         Greece = 21,
         [LocalizedDescription("STR_COUNTRY_FRANCE")]
         [Description("Франция")]
-        [System.Runtime.InteropServices.GuidAttribute("bc8cda60-b57d-4d58-b272-7b9ab6a712ee")]
+        [GuidAttribute("bc8cda60-b57d-4d58-b272-7b9ab6a712ee")]
         France = 22,
         [LocalizedDescription("STR_COUNTRY_INDIA")]
         [Description("Индия")]
-        [System.Runtime.InteropServices.GuidAttribute("1c46487f-df37-4b84-bd87-014b27f03364")]
+        [GuidAttribute("1c46487f-df37-4b84-bd87-014b27f03364")]
         India = 23,
         [LocalizedDescription("STR_COUNTRY_SPAIN")]
         [Description("Испания")]
-        [System.Runtime.InteropServices.GuidAttribute("7bd2077a-5af9-48be-8950-ded25fc3161a")]
+        [GuidAttribute("7bd2077a-5af9-48be-8950-ded25fc3161a")]
         Spain = 24,
         [LocalizedDescription("STR_COUNTRY_NETHERLANDS")]
         [Description("Нидерланды")]
-        [System.Runtime.InteropServices.GuidAttribute("7ed978ba-f541-4967-93c7-bc0b2e80d9bc")]
+        [GuidAttribute("7ed978ba-f541-4967-93c7-bc0b2e80d9bc")]
         Netherlands = 25,
         [LocalizedDescription("STR_COUNTRY_NORWAY")]
         [Description("Норвегия")]
-        [System.Runtime.InteropServices.GuidAttribute("b7f44cb6-0fa9-47be-863a-2f1fdc77a26d")]
+        [GuidAttribute("b7f44cb6-0fa9-47be-863a-2f1fdc77a26d")]
         Norway = 26,
         [LocalizedDescription("STR_COUNTRY_POLAND")]
         [Description("Польша")]
-        [System.Runtime.InteropServices.GuidAttribute("cff21821-2299-4840-8fab-e923dd2ed861")]
+        [GuidAttribute("cff21821-2299-4840-8fab-e923dd2ed861")]
         Poland = 27,
         [LocalizedDescription("STR_COUNTRY_SLOVENIA")]
         [Description("Словения")]
-        [System.Runtime.InteropServices.GuidAttribute("c14280b4-476f-42a8-83d5-02b4b7c5e91a")]
+        [GuidAttribute("c14280b4-476f-42a8-83d5-02b4b7c5e91a")]
         Slovenia = 28,
         [LocalizedDescription("STR_COUNTRY_DENMARK")]
         [Description("Дания")]
-        [System.Runtime.InteropServices.GuidAttribute("7d497121-ab7e-402e-8802-379559792108")]
+        [GuidAttribute("7d497121-ab7e-402e-8802-379559792108")]
         Denmark = 29,
         [LocalizedDescription("STR_COUNTRY_SWITZERLAND")]
         [Description("Швейцария")]
-        [System.Runtime.InteropServices.GuidAttribute("9b872028-4618-4ca7-afc2-eb68cffff6f9")]
+        [GuidAttribute("9b872028-4618-4ca7-afc2-eb68cffff6f9")]
         Switzerland = 30,
         [LocalizedDescription("STR_COUNTRY_IRELAND")]
         [Description("Ирландия")]
-        [System.Runtime.InteropServices.GuidAttribute("2252239c-e44f-4efd-baab-0ff3b83911e9")]
+        [GuidAttribute("2252239c-e44f-4efd-baab-0ff3b83911e9")]
         Ireland = 31,
         [LocalizedDescription("STR_COUNTRY_CANADA")]
         [Description("Канада")]
-        [System.Runtime.InteropServices.GuidAttribute("e1d52dcb-7ee0-4ed5-98e8-c7a5cfedd57b")]
+        [GuidAttribute("e1d52dcb-7ee0-4ed5-98e8-c7a5cfedd57b")]
         Canada = 32,
         [LocalizedDescription("STR_COUNTRY_SINGAPORE")]
         [Description("Сингапур")]
-        [System.Runtime.InteropServices.GuidAttribute("d3976939-9854-4e8d-ae07-0e850756c28c")]
+        [GuidAttribute("d3976939-9854-4e8d-ae07-0e850756c28c")]
         Singapore = 33,
         [LocalizedDescription("STR_COUNTRY_ICELAND")]
         [Description("Исландия")]
-        [System.Runtime.InteropServices.GuidAttribute("b0b14b09-0e70-478e-9e88-b37b8314bd6c")]
+        [GuidAttribute("b0b14b09-0e70-478e-9e88-b37b8314bd6c")]
         Iceland = 34,
         [LocalizedDescription("STR_COUNTRY_LITHUANIA")]
         [Description("Литва")]
-        [System.Runtime.InteropServices.GuidAttribute("14c0bbfb-9a6b-47c0-9f51-965cbb94fed6")]
+        [GuidAttribute("14c0bbfb-9a6b-47c0-9f51-965cbb94fed6")]
         Lithuania = 35,
         [LocalizedDescription("STR_COUNTRY_MACEDONIA")]
         [Description("Македония")]
-        [System.Runtime.InteropServices.GuidAttribute("454c59dd-ed3f-4e4f-80cf-7e93ff8f9a81")]
+        [GuidAttribute("454c59dd-ed3f-4e4f-80cf-7e93ff8f9a81")]
         Macedonia = 36,
         [LocalizedDescription("STR_COUNTRY_PORTUGAL")]
         [Description("Португалия")]
-        [System.Runtime.InteropServices.GuidAttribute("4bdd454b-f4d1-4545-80f6-09ca7040185d")]
+        [GuidAttribute("4bdd454b-f4d1-4545-80f6-09ca7040185d")]
         Portugal = 37,
         [LocalizedDescription("STR_COUNTRY_ROMANIA")]
         [Description("Румыния")]
-        [System.Runtime.InteropServices.GuidAttribute("cc2db6b8-f439-4efc-9d91-e374f18d8b5a")]
+        [GuidAttribute("cc2db6b8-f439-4efc-9d91-e374f18d8b5a")]
         Romania = 38,
         [LocalizedDescription("STR_COUNTRY_SERBIA")]
         [Description("Сербия")]
-        [System.Runtime.InteropServices.GuidAttribute("46396003-8e69-4f51-a7b0-5dadd0bd5820")]
+        [GuidAttribute("46396003-8e69-4f51-a7b0-5dadd0bd5820")]
         Serbia = 39,
         [LocalizedDescription("STR_COUNTRY_SLOVAKIA")]
         [Description("Словакия")]
-        [System.Runtime.InteropServices.GuidAttribute("093e4e31-ae6a-4c94-aa16-00db0b0cadd4")]
+        [GuidAttribute("093e4e31-ae6a-4c94-aa16-00db0b0cadd4")]
         Slovakia = 40,
         [LocalizedDescription("STR_COUNTRY_SWEDEN")]
         [Description("Швеция")]
-        [System.Runtime.InteropServices.GuidAttribute("1b940c39-080e-4fb7-8596-6185cca8c8ea")]
+        [GuidAttribute("1b940c39-080e-4fb7-8596-6185cca8c8ea")]
         Sweden = 41,
         [LocalizedDescription("STR_COUNTRY_ESTONIA")]
         [Description("Эстония")]
-        [System.Runtime.InteropServices.GuidAttribute("892d2550-a87f-4c77-9911-4276ab7acc95")]
+        [GuidAttribute("892d2550-a87f-4c77-9911-4276ab7acc95")]
         Estonia = 42,
         [LocalizedDescription("STR_COUNTRY_KAZAKHSTAN")]
         [Description("Казахстан")]
-        [System.Runtime.InteropServices.GuidAttribute("9f28a0f1-3c2a-430a-aed8-aaccac0ff952")]
+        [GuidAttribute("9f28a0f1-3c2a-430a-aed8-aaccac0ff952")]
         Kazakhstan = 43,
         /// <summary>
         /// Not every entry is a single country: this member and its key name a continent, and it
@@ -208,11 +208,11 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_COUNTRY_AFRICA")]
         [Description("Африка")]
-        [System.Runtime.InteropServices.GuidAttribute("e0e73c0b-3d2f-4a6a-90aa-e2305059dfc6")]
+        [GuidAttribute("e0e73c0b-3d2f-4a6a-90aa-e2305059dfc6")]
         Africa = 44,
         [LocalizedDescription("STR_COUNTRY_ARMENIA")]
         [Description("Армения")]
-        [System.Runtime.InteropServices.GuidAttribute("13530b81-8e5b-4944-b97b-f9648b60ae24")]
+        [GuidAttribute("13530b81-8e5b-4944-b97b-f9648b60ae24")]
         Armenia = 45,
         /// <summary>
         /// This is the last member (46). The trailing comma lets a new member be added after it
@@ -221,7 +221,7 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         [LocalizedDescription("STR_COUNTRY_UAE")]
         [Description("ОАЭ")]
-        [System.Runtime.InteropServices.GuidAttribute("6aae40a4-9f95-401d-81d2-42b94189a46e")]
+        [GuidAttribute("6aae40a4-9f95-401d-81d2-42b94189a46e")]
         UAE = 46,
     }
 }

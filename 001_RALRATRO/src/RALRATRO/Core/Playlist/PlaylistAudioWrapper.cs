@@ -4,11 +4,8 @@ namespace RALRATRO.Core.Playlist {
 	using System.Windows.Forms;
 	
 	using RALRATRO.Core.Controls;
-	using RALRATRO.Core.Controls.ListViewCore;
 	using RALRATRO.Core.Localize;
-	using RALRATRO.Core.Localize.Markup;
 	using RALRATRO.Core.Player;
-	using RALRATRO.Core.Properties;
 	using RALRATRO.Library;
 	
 	/// <summary>
@@ -52,7 +49,7 @@ namespace RALRATRO.Core.Playlist {
 		}
 
 		private void Initialize() {
-			Tree.TreeViewNodeSorter = NodeSorter.Default;
+			Tree.TreeViewNodeSorter = StringSorter.Default;
 			Tree.DrawMode = TreeViewDrawMode.OwnerDrawText;
 			Tree.DrawNode += new DrawTreeNodeEventHandler(Tree_DrawNode);
 
@@ -165,7 +162,7 @@ namespace RALRATRO.Core.Playlist {
 		}
 
 		private void Tree_DrawNode(object sender, DrawTreeNodeEventArgs e) {
-			SizeLimits.DrawNode(e, false);
+			SizeLimits.cc(e, false);
 		}
 
 		private void Play(object tag) {

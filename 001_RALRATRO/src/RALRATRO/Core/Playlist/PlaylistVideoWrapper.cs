@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RALRATRO.Core.Localize;
 using RALRATRO.Core.Player;
-using RALRATRO.Core.Store;
-using RALRATRO.Core.Tags;
 
 namespace RALRATRO.Core.Playlist
 {
@@ -29,7 +27,7 @@ namespace RALRATRO.Core.Playlist
 		/// </summary>
 		private void InitializeEvents()
 		{
-			this.Tree.TreeViewNodeSorter = NodeSorter.Default;
+			this.Tree.TreeViewNodeSorter = StringSorter.Default;
 			this.Tree.DrawMode = TreeViewDrawMode.OwnerDrawText;
 			this.Tree.DrawNode += new DrawTreeNodeEventHandler(this.Tree_DrawNode);
 			this.Tree.KeyDown += new KeyEventHandler(this.Tree_KeyDown);
@@ -136,7 +134,7 @@ namespace RALRATRO.Core.Playlist
 				result = false;
 				return result;
 			}
-			FavoritesPlaylist favorites = this.FModule.zb();
+			FavoritesPlaylist favorites = this.FModule.GetFavorites();
 			result = favorites.AddFavorite(favorites.GetSecondaryItems(), selectGroup, item);
 			return result;
 		}
@@ -323,7 +321,7 @@ namespace RALRATRO.Core.Playlist
 			{
 				return;
 			}
-			FavoritesPlaylist favorites = this.FModule.zb();
+			FavoritesPlaylist favorites = this.FModule.GetFavorites();
 			if (favorites.MoveItem(favorites.GetSecondaryItems(), selectGroup, item))
 			{
 				this.UpdatePlaylist();

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using RALRATRO.Core.Localize;
-using RALRATRO.Core.Store;
 
 namespace RALRATRO.Core.Playlist
 {
@@ -21,9 +20,9 @@ namespace RALRATRO.Core.Playlist
 		{
 			if (this.Favorites)
 			{
-				return this.FModule.zb();
+				return this.FModule.GetFavorites();
 			}
-			return this.FModule.za();
+			return this.FModule.GetLibrary();
 		}
 		internal Guid GetSelectedId()
 		{

@@ -14,5 +14,17 @@ namespace RALRATRO.Core.Playlist
         /// </summary>
         private Guid id;
         private Boolean unique;
+
+        public Guid ID
+        {
+            get { return id; }
+            set { id = value; }
+        }
+
+        public Boolean Unique
+        {
+            get { return unique; }
+            set { unique = value; }
+        }
     }
 }
