@@ -24,7 +24,7 @@ namespace RALRATRO.Core
 				xmlSerializer = (Serializer.table[type.FullName] as XmlSerializer);
 				if (xmlSerializer == null)
 				{
-					xmlSerializer = new XmlSerializer(type);
+					xmlSerializer = new XmlSerializer(type, Serializer.GetOverrides(type));
 					Serializer.table[type.FullName] = xmlSerializer;
 				}
 			}
@@ -39,6 +39,40 @@ namespace RALRATRO.Core
 		/// The type argument picks the serializer, so it may differ from T; a missing file or any
 		/// error returns default(T).
 		/// </summary>
+		/// <summary>
+		/// Writes every value, also one equal to its DefaultValue: the option constructors start
+		/// from the type's default, so a value left out would not come back as it was.
+		/// </summary>
+		private static XmlAttributeOverrides GetOverrides(Type type)
+		{
+			XmlAttributeOverrides overrides = new XmlAttributeOverrides();
+			AddOverrides(type, overrides, new System.Collections.Generic.List<Type>());
+			return overrides;
+		}
+
+		private static void AddOverrides(Type type, XmlAttributeOverrides overrides, System.Collections.Generic.List<Type> visited)
+		{
+			if (visited.Contains(type) || type.Namespace == null || !type.Namespace.StartsWith("RALRATRO"))
+			{
+				return;
+			}
+			visited.Add(type);
+			foreach (System.Reflection.PropertyInfo property in type.GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly))
+			{
+				if (property.IsDefined(typeof(System.ComponentModel.DefaultValueAttribute), true))
+				{
+					XmlAttributes attributes = new XmlAttributes(property);
+					attributes.XmlDefaultValue = null;
+					overrides.Add(type, property.Name, attributes);
+				}
+				AddOverrides(property.PropertyType, overrides, visited);
+			}
+			if (type.BaseType != null)
+			{
+				AddOverrides(type.BaseType, overrides, visited);
+			}
+		}
+
 		public static T Load<T>(string fileName, Type type)
 		{
 			try
