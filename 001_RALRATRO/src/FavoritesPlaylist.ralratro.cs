@@ -647,8 +647,9 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 string httpCache = reader.GetAttribute(attrStop);
                 // Only the value 1 turns the flag on, and a missing attribute means off. This
                 // matches the writer, which writes the attribute only when the flag is set.
+                // The writer writes the flag as the stored "on" text, so that text reads as on too.
                 if (!String.IsNullOrEmpty(httpCache))
-                    element.SetIsEnabled(Int32.Parse(httpCache) == 1 ? true : false);
+                    element.SetIsEnabled(httpCache == StringResources.GetString(-853255303) || Int32.Parse(httpCache) == 1 ? true : false);
                 else
                     element.SetIsEnabled(false);
 
