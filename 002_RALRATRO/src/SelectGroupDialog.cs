@@ -20,6 +20,7 @@ internal sealed class SelectGroupDialog : BaseForm
 	private KryptonButton cancelButton;
 	private Action okAction;
 	private Action cancelAction;
+	private object chosen;
 
 	public SelectGroupDialog()
 	{
@@ -68,6 +69,7 @@ internal sealed class SelectGroupDialog : BaseForm
 		{
 			if (groupTree.SelectedNode != null)
 			{
+				chosen = groupTree.SelectedNode.Tag;
 				DialogResult = DialogResult.OK;
 			}
 		};
@@ -108,9 +110,9 @@ internal sealed class SelectGroupDialog : BaseForm
 		{
 			dialog.Text = caption;
 			buildTree(dialog.groupTree, list);
-			if (dialog.ShowDialog() == DialogResult.OK && dialog.groupTree.SelectedNode != null && dialog.groupTree.SelectedNode.Tag is Guid)
+			if (dialog.ShowDialog() == DialogResult.OK && dialog.chosen is Guid)
 			{
-				group = (Guid)dialog.groupTree.SelectedNode.Tag;
+				group = (Guid)dialog.chosen;
 				return true;
 			}
 		}

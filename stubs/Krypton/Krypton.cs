@@ -353,8 +353,16 @@ namespace ComponentFactory.Krypton.Toolkit
 	{
 	}
 
-	public class KryptonComboBox : ComboBox
+	public class KryptonComboBox : ComboBox, ISupportInitialize
 	{
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
 		/// <summary>The Windows Forms combo box inside; the stand-in is that combo box itself.</summary>
 		public ComboBox ComboBox
 		{

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using RALRATRO.Core;
 using RALRATRO.Core.Localize;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RALRATRO.Tests
 {
 	/// <summary>
@@ -60,13 +62,28 @@ namespace RALRATRO.Tests
 		/// </summary>
 		public static void WhenShown<T>(Action<T> drive) where T : Form
 		{
+			WhenShown<T>(null, drive);
+		}
+
+		/// <summary>Answers the next message box with its default button, keeping its text.</summary>
+		public static void AnswerMessageBox(Action<string> text)
+		{
+			WhenShown<Form>("MessageBoxForm", box =>
+			{
+				text(Field<string>(box, "msgbox_text"));
+				box.Close();
+			});
+		}
+
+		public static void WhenShown<T>(string typeName, Action<T> drive) where T : Form
+		{
 			EventHandler idle = null;
 			idle = delegate
 			{
 				foreach (Form form in Application.OpenForms)
 				{
 					T dialog = form as T;
-					if (dialog != null && dialog.Visible)
+					if (dialog != null && dialog.Visible && (typeName == null || dialog.GetType().Name == typeName))
 					{
 						Application.Idle -= idle;
 						drive(dialog);
@@ -75,6 +92,17 @@ namespace RALRATRO.Tests
 				}
 			};
 			Application.Idle += idle;
+		}
+
+		/// <summary>The main window as the start creates it, shown, with both panels loaded.</summary>
+		public static MainForm OpenMainForm(RALRATRO.Core.Module module)
+		{
+			MainForm form = new MainForm(module);
+			form.Initialize();
+			form.SetMode(module.Mode);
+			form.Show();
+			Application.DoEvents();
+			return form;
 		}
 
 		/// <summary>A private field of the program's object, for driving its controls.</summary>

@@ -103,7 +103,7 @@ namespace RALRATRO.Core
 
 		private static string GetMetadata(string key)
 		{
-			foreach (AssemblyMetadataAttribute a in GetAssembly().GetCustomAttributes(typeof(AssemblyMetadataAttribute), false))
+			foreach (AssemblyMetadataAttribute a in typeof(Info).Assembly.GetCustomAttributes(typeof(AssemblyMetadataAttribute), false))
 			{
 				if (a.Key == key)
 				{
