@@ -23,7 +23,7 @@ namespace RALRATRO.Tests
 			module.GetFavorites().GetPrimaryItems().Clear();
 			module.Extensions.GetConditions(PlayerMode.Audio).DisableConditions();
 			module.Mode = PlayerMode.Audio;
-			form = TestEnvironment.OpenMainForm(module);
+			form = TestEnvironment.OpenMainForm(module, PlayerMode.Audio);
 			panel = TestEnvironment.Field<PlaylistPanel>(form, "audioControl");
 		}
 

@@ -20,7 +20,7 @@ namespace RALRATRO.Tests
 
 		public PreferencesTests()
 		{
-			form = TestEnvironment.OpenMainForm(module);
+			form = TestEnvironment.OpenMainForm(module, PlayerMode.Audio);
 			TestEnvironment.Field<Action>(form, "prefsAction").OnClick(form, EventArgs.Empty);
 			preferences = (PreferencesForm)TestEnvironment.Field<IPreferences>(form, "preferencesForm");
 			Application.DoEvents();
@@ -29,6 +29,8 @@ namespace RALRATRO.Tests
 		public void Dispose()
 		{
 			Localizer.Instance.Language = Localizer.defaultLanguage;
+			module.Preferences.OptionsView.Language = Localizer.defaultLanguage;
+			module.Save();
 			preferences.Close();
 			form.Close();
 			form.Dispose();

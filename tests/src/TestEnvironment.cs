@@ -65,14 +65,42 @@ namespace RALRATRO.Tests
 			WhenShown<T>(null, drive);
 		}
 
-		/// <summary>Answers the next message box with its default button, keeping its text.</summary>
+		/// <summary>Answers the next message box with Yes (or its only button), keeping its text.</summary>
 		public static void AnswerMessageBox(Action<string> text)
 		{
 			WhenShown<Form>("MessageBoxForm", box =>
 			{
 				text(Field<string>(box, "msgbox_text"));
-				box.Close();
+				box.DialogResult = DialogResult.Yes;
 			});
+		}
+
+		/// <summary>Lets the message loop run for a while, as the running program would.</summary>
+		public static void Pump(int milliseconds)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+			while (DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+		}
+
+		/// <summary>Calls a protected or private method of the program's object, as its events would.</summary>
+		public static void Invoke(object owner, string method, params object[] args)
+		{
+			Type type = owner.GetType();
+			while (type != null)
+			{
+				MethodInfo info = type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance, null, Array.ConvertAll(args, a => a.GetType()), null);
+				if (info != null)
+				{
+					info.Invoke(owner, args);
+					return;
+				}
+				type = type.BaseType;
+			}
+			throw new MissingMethodException(owner.GetType().Name, method);
 		}
 
 		public static void WhenShown<T>(string typeName, Action<T> drive) where T : Form
@@ -95,11 +123,11 @@ namespace RALRATRO.Tests
 		}
 
 		/// <summary>The main window as the start creates it, shown, with both panels loaded.</summary>
-		public static MainForm OpenMainForm(RALRATRO.Core.Module module)
+		public static MainForm OpenMainForm(RALRATRO.Core.Module module, PlayerMode mode)
 		{
 			MainForm form = new MainForm(module);
 			form.Initialize();
-			form.SetMode(module.Mode);
+			form.SetMode(mode);
 			form.Show();
 			Application.DoEvents();
 			return form;
