@@ -359,7 +359,7 @@ internal sealed partial class MainForm {
 	/// only when the user asked.
 	/// </summary>
 	private void CheckForUpdates(bool asked) {
-		string address = module.Preferences.OptionsUpdate.UrlUpdate;
+		string address = module.Settings.UrlUpdate;
 		string version;
 		bool found = false;
 		if (string.IsNullOrEmpty(address) || !WebHelper.TryDownload(address.TrimEnd('/') + "/version", out version)) {

@@ -130,7 +130,7 @@ namespace RALRATRO.Tests
 						context.Response.Close();
 					}
 				});
-				module.Preferences.OptionsUpdate.UrlUpdate = "http://127.0.0.1:" + port + "/";
+				module.Settings.UrlUpdate = "http://127.0.0.1:" + port + "/";
 				module.Preferences.OptionsGeneral.CheckNewPlaylist = true;
 				module.Preferences.OptionsGeneral.AutoLoadPlaylist = true;
 				MainForm form = TestEnvironment.OpenMainForm(module, PlayerMode.Audio);

@@ -51,13 +51,5 @@ namespace RALRATRO.Core.Options
 				}
 			}
 		}
-
-		/// <summary>
-		/// The address that answers "version" (the newest program version on its first line and
-		/// channel list version on its second) and "channels" (the channel list).
-		/// </summary>
-		[XmlElement]
-		[DefaultValue(null)]
-		public string UrlUpdate { get; set; }
 	}
 }
