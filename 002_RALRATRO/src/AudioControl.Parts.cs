@@ -19,21 +19,6 @@ internal sealed partial class PlaylistPanel
 {
 	private Control lastFocused;
 
-	private static Action NewAction(IContainer container, string key, EventHandler click)
-	{
-		Action action = new Action(container);
-		action.Key = key;
-		action.Click += click;
-		return action;
-	}
-
-	private static ToolStripButton NewButton(string text)
-	{
-		ToolStripButton button = new ToolStripButton(text);
-		button.DisplayStyle = ToolStripItemDisplayStyle.Text;
-		return button;
-	}
-
 	private void InitializeComponent()
 	{
 		components = new Container();
@@ -401,17 +386,6 @@ internal sealed partial class PlaylistOptionsControl
 		ResumeLayout(false);
 	}
 
-	/// <summary>The open drop-down list stands out from the page while it is open.</summary>
-	private void setBackColor(object sender, EventArgs e)
-	{
-		((Control)sender).BackColor = SystemColors.Info;
-	}
-
-	private void restoreBackColor(object sender, EventArgs e)
-	{
-		((Control)sender).BackColor = SystemColors.Window;
-	}
-
 	/// <summary>Names the player control positions in the current language.</summary>
 	private void setBackColor(GetStringDelegate del)
 	{
@@ -528,16 +502,6 @@ internal sealed partial class DisplayOptionsControl
 		Name = "DisplayOptionsControl";
 		Size = new Size(412, 346);
 		ResumeLayout(false);
-	}
-
-	private void setBackColor(object sender, EventArgs e)
-	{
-		((Control)sender).BackColor = SystemColors.Info;
-	}
-
-	private void restoreBackColor(object sender, EventArgs e)
-	{
-		((Control)sender).BackColor = SystemColors.Window;
 	}
 
 	private void Show(Displaying displaying, bool minimize)

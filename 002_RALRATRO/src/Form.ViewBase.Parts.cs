@@ -84,6 +84,30 @@ internal partial class ModuleControl {
 	public virtual void UpdateControlStates() {
 	}
 
+	/// <summary>An action with its shortcut and handler, kept with the control's components.</summary>
+	protected static Action NewAction(IContainer container, string key, EventHandler click) {
+		Action action = new Action(container);
+		action.Key = key;
+		action.Click += click;
+		return action;
+	}
+
+	/// <summary>A tool bar button that shows its caption.</summary>
+	protected static ToolStripButton NewButton(string text) {
+		ToolStripButton button = new ToolStripButton(text);
+		button.DisplayStyle = ToolStripItemDisplayStyle.Text;
+		return button;
+	}
+
+	/// <summary>An option page's open drop-down list stands out from the page while it is open.</summary>
+	protected void setBackColor(object sender, EventArgs e) {
+		((Control)sender).BackColor = System.Drawing.SystemColors.Info;
+	}
+
+	protected void restoreBackColor(object sender, EventArgs e) {
+		((Control)sender).BackColor = System.Drawing.SystemColors.Window;
+	}
+
 	/// <summary>
 	/// The 16x16 images shared by the playlists: 0 audio, 1 group, 3 favorites, 4 video.
 	/// </summary>

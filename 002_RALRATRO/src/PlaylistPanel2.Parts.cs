@@ -30,21 +30,6 @@ internal static class VideoConstants
 /// </summary>
 internal sealed partial class PlaylistPanel2
 {
-	private static Action NewAction(IContainer container, string key, EventHandler click)
-	{
-		Action action = new Action(container);
-		action.Key = key;
-		action.Click += click;
-		return action;
-	}
-
-	private static ToolStripButton NewButton(string text)
-	{
-		ToolStripButton button = new ToolStripButton(text);
-		button.DisplayStyle = ToolStripItemDisplayStyle.Text;
-		return button;
-	}
-
 	private void InitializeComponent()
 	{
 		components = new Container();

@@ -96,7 +96,10 @@ namespace RALRATRO.Library
 			return group;
 		}
 
-		/// <summary>The groups from the root down to the given group, read from the tree's selected path.</summary>
+		/// <summary>
+		/// Whether a channel with that group path belongs under the group chosen in the tree; a
+		/// group at the second level holds only the channels of its parent group too.
+		/// </summary>
 		private static bool IsInGroup(Enum[] path, MediaItem group, MediaItem parent)
 		{
 			if (group == null || group.Flag != Flag.Group || group.GetTag() == null)
@@ -104,7 +107,6 @@ namespace RALRATRO.Library
 			int index = Array.IndexOf(path, group.GetTag());
 			if (index < 0)
 				return false;
-			// A group at the second level holds only the channels of its parent group too.
 			if (index > 0 && parent != null && parent.GetTag() != null)
 				return Array.IndexOf(path, parent.GetTag()) == index - 1;
 			return true;
