@@ -73,6 +73,21 @@ namespace RALRATRO.Tests
 		}
 
 		[Fact]
+		public void VolumeAndColumnWidthComeBackInTheNextWindow()
+		{
+			PlaylistPanel panel = TestEnvironment.Field<PlaylistPanel>(form, "audioControl");
+			TestEnvironment.Field<ToolStripTransparentTrackBar>(panel, "trackBarAudioVolume").Value = 35;
+			TestEnvironment.Field<ColumnHeader>(panel, "columnHeaderAudioTitle").Width = 222;
+			form.Close();
+
+			form = TestEnvironment.OpenMainForm(TestEnvironment.NewModule(), PlayerMode.Audio);
+			panel = TestEnvironment.Field<PlaylistPanel>(form, "audioControl");
+			Assert.Equal(35, TestEnvironment.Field<AudioPlayerManager>(panel, "player").Volume);
+			Assert.Equal(35, TestEnvironment.Field<ToolStripTransparentTrackBar>(panel, "trackBarAudioVolume").Value);
+			Assert.Equal(222, TestEnvironment.Field<ColumnHeader>(panel, "columnHeaderAudioTitle").Width);
+		}
+
+		[Fact]
 		public void BitrateColumnFollowsTheOption()
 		{
 			PlaylistPanel panel = TestEnvironment.Field<PlaylistPanel>(form, "audioControl");

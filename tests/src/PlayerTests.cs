@@ -88,6 +88,24 @@ namespace RALRATRO.Tests
 		}
 
 		[Fact]
+		public void AChannelWhoseEngineIsMissingAsksToInstallIt()
+		{
+			using (Panel host = new Panel())
+			using (VideoPlayerManager manager = new VideoPlayerManager(host))
+			{
+				manager.CreateControls();
+				// As when the engine's control could not be created on this computer.
+				TestEnvironment.Field<System.Collections.Generic.Dictionary<TypePlayer, IPlayerControl>>(manager, "players")[TypePlayer.VLC] = null;
+				string question = null;
+				TestEnvironment.AnswerMessageBox(text => question = text, DialogResult.No);
+				manager.Play(Channel(PlayerMode.Video, TypePlayer.VLC));
+				TestEnvironment.Pump(100);
+				Assert.Equal(RALRATRO.Core.Localize.Localizer.Instance.Format(RALRATRO.Core.Localize.UI.STR_NEED_INSTALL, "VLC"), question);
+				Assert.Null(manager.GetActivePlayer());
+			}
+		}
+
+		[Fact]
 		public void AMediaErrorReachesTheManagersErrorEvent()
 		{
 			using (AudioPlayerManager manager = new AudioPlayerManager())

@@ -66,12 +66,12 @@ namespace RALRATRO.Tests
 		}
 
 		/// <summary>Answers the next message box with Yes (or its only button), keeping its text.</summary>
-		public static void AnswerMessageBox(Action<string> text)
+		public static void AnswerMessageBox(Action<string> text, DialogResult answer = DialogResult.Yes)
 		{
 			WhenShown<Form>("MessageBoxForm", box =>
 			{
 				text(Field<string>(box, "msgbox_text"));
-				box.DialogResult = DialogResult.Yes;
+				box.DialogResult = answer;
 			});
 		}
 
