@@ -31,48 +31,21 @@ internal partial class BaseForm {
 		Idle();
 	}
 
-	/// <summary>
-	/// Runs the click of the first active action whose shortcut is the pressed key.
-	/// </summary>
 	private void HandleKeyDown(object sender, KeyEventArgs e) {
-		if (!actions.Active) {
-			return;
-		}
-		foreach (Action action in actions) {
-			if (action.Active && action.KeyData() != Keys.None && action.KeyData() == e.KeyData) {
-				action.OnClick(this, EventArgs.Empty);
-				e.Handled = true;
-				return;
-			}
-		}
+		ActionLinks.RunShortcut(actions, this, e);
 	}
 
 	public bool CanExtend(object extendee) {
-		return extendee is Component && !(extendee is Action) && extendee != this;
+		return ActionLinks.CanExtend(this, extendee);
 	}
 
 	[DefaultValue(null)]
 	public Action GetAction(Component component) {
-		Action action;
-		return extended.TryGetValue(component, out action) ? action : null;
+		return ActionLinks.Get(extended, component);
 	}
 
-	/// <summary>
-	/// Links the component to the action, unlinking it from the action it had.
-	/// </summary>
 	public void SetAction(Component component, Action action) {
-		Action old = GetAction(component);
-		if (old == action) {
-			return;
-		}
-		if (old != null) {
-			old.RemoveTarget(component);
-			extended.Remove(component);
-		}
-		if (action != null) {
-			extended[component] = action;
-			action.AddTarget(component);
-		}
+		ActionLinks.Set(extended, component, action);
 	}
 
 	public ActionCollection GetActions() {

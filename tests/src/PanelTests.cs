@@ -151,7 +151,7 @@ namespace RALRATRO.Tests
 				Control engine = (Control)player.GetActivePlayer();
 				Assert.True(engine.Visible);
 				Assert.Same(TestEnvironment.Field<ComponentFactory.Krypton.Toolkit.KryptonPanel>(panel, "scriptPanel"), engine.Parent);
-				Assert.True(player.IsPlaying);
+				Assert.True(player.GetActivePlayer().IsPlaying);
 				Assert.Contains(((MediaItem)node.Tag).GetUrl(), UrlOf(engine));
 			}
 

@@ -82,7 +82,7 @@ namespace RALRATRO.Tests
 				manager.Play(flashChannel);
 				AxShockwaveFlash flash = TestEnvironment.Field<AxShockwaveFlash>(manager.GetActivePlayer(), "probePlayer");
 				Assert.Equal(flashChannel.GetUrl(), flash.Movie);
-				Assert.True(manager.IsPlaying);
+				Assert.True(manager.GetActivePlayer().IsPlaying);
 				Assert.Contains(flashChannel.Name, manager.Status);
 			}
 		}

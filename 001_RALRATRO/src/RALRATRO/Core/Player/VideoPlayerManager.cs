@@ -59,11 +59,6 @@ namespace RALRATRO.Core.Player
 			get { return this.activePlayer != null && this.activePlayer.AllowFullScreen; }
 		}
 
-		public bool IsPlaying
-		{
-			get { return this.activePlayer != null && this.activePlayer.IsPlaying; }
-		}
-
 		/// <summary>Whether the computer is online, as the Windows Media Player control tells.</summary>
 		public bool IsOnline
 		{
