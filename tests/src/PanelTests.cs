@@ -137,6 +137,20 @@ namespace RALRATRO.Tests
 		}
 
 		[Fact]
+		public void AudioFavoritesRootShowsAGroupsStation()
+		{
+			FavoritesPlaylist favorites = module.GetFavorites();
+			MediaItem group, station;
+			favorites.TryAddGroup(favorites.GetPrimaryItems(), (string c, string d, ref string value, ValueInputEventHandler v) => { value = "Evening"; return true; }, MediaItem.Root, out group);
+			favorites.TryAddElement(favorites.GetPrimaryItems(),
+				(string c, string t, ref string name, ref string url, ref string desc, ref int type, bool user, ref string web, ref string bitrate, ValueInputEventHandler2 input) => { name = "Night Jazz"; url = "http://radio.example.org/jazz.mp3"; return true; }, group, out station);
+			PlaylistPanel panel = TestEnvironment.Field<PlaylistPanel>(form, "audioControl");
+			Click(panel, "actionAudioFavorites");
+			panel.CategoryTree.SelectedNode = panel.CategoryTree.Nodes[0];
+			Assert.Contains(panel.PlaylistListView.Items.Cast<ListViewItem>(), i => i.Text == "Night Jazz");
+		}
+
+		[Fact]
 		public void VideoChannelsPlayInTheHostAndFullScreenLeavesWithEscape()
 		{
 			form.SetMode(PlayerMode.Video);

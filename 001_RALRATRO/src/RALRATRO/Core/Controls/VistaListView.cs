@@ -143,8 +143,8 @@ namespace RALRATRO.Core.Controls
 		/// </summary>
 		private bool IsVista()
 		{
-			// Major version 6 and above covers Vista and every later Windows release.
-			return Environment.OSVersion.Version.Major >= 6;
+			// Windows with major version 6 and above covers Vista and every later Windows release.
+			return Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6;
 		}
 
 		/// <summary>
