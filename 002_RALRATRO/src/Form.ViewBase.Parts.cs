@@ -28,6 +28,16 @@ internal partial class ModuleControl {
 		ActionLinks.RunShortcut(actions, this, e);
 	}
 
+	/// <summary>
+	/// A key pressed while a child control has the focus runs the action it is the shortcut of;
+	/// any other key goes on to the focused control.
+	/// </summary>
+	protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
+		KeyEventArgs e = new KeyEventArgs(keyData);
+		HandleKeyDown(this, e);
+		return e.Handled || base.ProcessCmdKey(ref msg, keyData);
+	}
+
 	public bool CanExtend(object extendee) {
 		return ActionLinks.CanExtend(this, extendee);
 	}

@@ -73,6 +73,17 @@ namespace RALRATRO.Tests
 		}
 
 		[Fact]
+		public void ShortcutKeyInTheFocusedListRunsThePanelsAction()
+		{
+			PlaylistPanel panel = TestEnvironment.Field<PlaylistPanel>(form, "audioControl");
+			panel.PlaylistListView.Items[0].Selected = true;
+			panel.PlaylistListView.Focus();
+			Message space = Message.Create(panel.PlaylistListView.Handle, 0x0100, new IntPtr((int)Keys.Space), IntPtr.Zero);
+			Assert.True(panel.PlaylistListView.PreProcessMessage(ref space));
+			Assert.True(TestEnvironment.Field<AudioPlayerManager>(panel, "player").GetActivePlayer().IsPlaying);
+		}
+
+		[Fact]
 		public void VolumeAndColumnWidthComeBackInTheNextWindow()
 		{
 			PlaylistPanel panel = TestEnvironment.Field<PlaylistPanel>(form, "audioControl");
