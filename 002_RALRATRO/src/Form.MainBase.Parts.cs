@@ -124,6 +124,7 @@ internal sealed partial class MainForm {
 		SetAction(toolStripButton2, videoAction);
 		toolStrip.GripStyle = ToolStripGripStyle.Hidden;
 		toolStrip.Dock = DockStyle.None;
+		toolStrip.Stretch = true;
 		toolStrip.Items.AddRange(new ToolStripItem[] { fileMenuItem, editMenuItem, viewMenuItem, helpMenuItem, toolStripButton1, toolStripButton2 });
 		toolStripContainer.TopToolStripPanel.Controls.Add(toolStrip);
 		toolStripContainer.Dock = DockStyle.Fill;
@@ -186,6 +187,8 @@ internal sealed partial class MainForm {
 	/// <summary>Shows the panel of the mode and checks its action.</summary>
 	public void SetMode(PlayerMode mode) {
 		module.Mode = mode == PlayerMode.Video ? PlayerMode.Video : PlayerMode.Audio;
+		// A hidden panel does not follow the window's size, so it takes the size before it shows.
+		audioControl.Bounds = mediaControl.Bounds = toolStripContainer.ContentPanel.ClientRectangle;
 		audioControl.Visible = module.Mode == PlayerMode.Audio;
 		mediaControl.Visible = module.Mode == PlayerMode.Video;
 		audioAction.Checked = module.Mode == PlayerMode.Audio;

@@ -66,6 +66,7 @@ internal sealed class PreferencesForm : BaseForm, IPreferences
 		defaultsAction = new Action(components);
 		closeAction = new Action(components);
 		SuspendLayout();
+		mainPanel.Size = new Size(580, 392);
 		pageList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
 		pageList.Location = new Point(6, 6);
 		pageList.Size = new Size(150, 346);

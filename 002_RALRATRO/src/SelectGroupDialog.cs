@@ -46,6 +46,7 @@ internal sealed class SelectGroupDialog : BaseForm
 		okAction = new Action(components);
 		cancelAction = new Action(components);
 		SuspendLayout();
+		mainPanel.Size = new Size(312, 290);
 		promptLabel.Location = new Point(6, 6);
 		promptLabel.Size = new Size(300, 20);
 		groupTree.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;

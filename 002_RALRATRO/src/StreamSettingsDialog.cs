@@ -56,18 +56,24 @@ internal sealed class StreamSettingsDialog : InputDialog
         // OkButton
         //
         this.OkButton.Location = new System.Drawing.Point(146, 209);
+        this.OkButton.Size = new System.Drawing.Size(90, 25);
         this.OkButton.TabIndex = 11;
         this.OkButton.Values.Text = "OK";
         //
         // CancelButton
         //
         this.CancelButton.Location = new System.Drawing.Point(242, 209);
+        this.CancelButton.Size = new System.Drawing.Size(90, 25);
         this.CancelButton.TabIndex = 12;
         this.CancelButton.Values.Text = "Cancel";
         //
         // InputTextBox
         //
         this.InputTextBox.Size = new System.Drawing.Size(330, 20);
+        //
+        // PromptLabel
+        //
+        this.PromptLabel.Size = new System.Drawing.Size(330, 20);
         //
         // mainPanel
         //

@@ -112,6 +112,16 @@ namespace ComponentFactory.Krypton.Toolkit
 			get { return values; }
 		}
 
+		/// <summary>
+		/// The panel follows the client area at once, also while layout is suspended, so that
+		/// controls anchored in it keep the distances they were designed with.
+		/// </summary>
+		protected override void OnSizeChanged(EventArgs e)
+		{
+			panel.Bounds = DisplayRectangle;
+			base.OnSizeChanged(e);
+		}
+
 		public void BeginInit()
 		{
 		}
