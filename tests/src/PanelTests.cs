@@ -84,6 +84,20 @@ namespace RALRATRO.Tests
 		}
 
 		[Fact]
+		public void ShowGroupsPutsTheFullListsChannelsUnderTheirCountries()
+		{
+			PlaylistPanel panel = TestEnvironment.Field<PlaylistPanel>(form, "audioControl");
+			module.Preferences.OptionsView.ShowGroupsAudio = true;
+			panel.UpdatePlaylist();
+			panel.CategoryTree.SelectedNode = panel.CategoryTree.Nodes[0].Nodes[0];
+			panel.CategoryTree.SelectedNode = panel.CategoryTree.Nodes[0];
+			Assert.True(panel.PlaylistListView.ShowGroups);
+			Assert.Equal(4, panel.PlaylistListView.Groups.Count);
+			Assert.All(panel.PlaylistListView.Groups.Cast<ListViewGroup>(), g => Assert.Single(g.Items.Cast<ListViewItem>().Select(i => ((MediaItem)i.Tag).GetCountry()).Distinct()));
+			Assert.Equal(7, panel.PlaylistListView.Groups.Cast<ListViewGroup>().Sum(g => g.Items.Count));
+		}
+
+		[Fact]
 		public void VolumeAndColumnWidthComeBackInTheNextWindow()
 		{
 			PlaylistPanel panel = TestEnvironment.Field<PlaylistPanel>(form, "audioControl");

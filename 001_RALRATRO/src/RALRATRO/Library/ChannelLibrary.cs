@@ -274,11 +274,13 @@ namespace RALRATRO.Library
 				listView.Groups.Clear();
 				foreach (MediaItem item in GetVisibleItems(GetPrimaryItems()))
 				{
-					if (!IsInGroup(GetGroupPath(item, grouping), state, parent))
+					Enum[] path = GetGroupPath(item, grouping);
+					if (!IsInGroup(path, state, parent))
 						continue;
 					ListViewItemExt listItem = new ListViewItemExt(item.Name);
 					listItem.ImageIndex = 0;
 					listItem.Tag = item;
+					listItem.Group = GetListGroup(listView, path, state);
 					if (GetModule().Preferences.OptionsView.ShowBitrate)
 						listItem.SubItems.Add(item.GetOrder() > 0 ? item.GetOrder() + TextResources.SecondText : string.Empty);
 					listView.Items.Add(listItem);
@@ -288,6 +290,37 @@ namespace RALRATRO.Library
 			{
 				listView.EndUpdate();
 			}
+		}
+
+		/// <summary>
+		/// The list group of a channel that lies in a group below the chosen one, named by its path
+		/// below it as the favorites name theirs; null for a channel of the chosen group itself.
+		/// </summary>
+		private ListViewGroup GetListGroup(ListView listView, Enum[] path, MediaItem state)
+		{
+			int start = state == null || state.GetTag() == null ? 0 : Array.IndexOf(path, state.GetTag()) + 1;
+			if (start >= path.Length)
+				return null;
+			MediaItem group = GetGroup(path[start]);
+			string name = group.Name;
+			for (int i = start + 1; i < path.Length; i++)
+			{
+				group = GetGroup(path[i]);
+				name += ThirdLabel + group.Name;
+			}
+			int index = 0;
+			for (; index < listView.Groups.Count; index++)
+			{
+				int order = string.Compare(listView.Groups[index].Header, name, StringComparison.CurrentCulture);
+				if (order == 0)
+					return listView.Groups[index];
+				if (order > 0)
+					break;
+			}
+			ListViewGroup listGroup = new ListViewGroup(name, HorizontalAlignment.Left);
+			listGroup.Tag = group;
+			listView.Groups.Insert(index, listGroup);
+			return listGroup;
 		}
 
 		internal override void ResetComboItems(ComboBox.ObjectCollection items)
