@@ -208,6 +208,7 @@ internal sealed partial class PlaylistPanel2
 	/// <summary>Switches between the channel list and the favorites, each keeping its selection.</summary>
 	private void actionFavorites_Click(object sender, EventArgs e)
 	{
+		playlistWrapper.SaveSelected();
 		Favorites = !Favorites;
 		UpdatePlaylist();
 	}

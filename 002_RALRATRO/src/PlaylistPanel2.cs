@@ -147,6 +147,7 @@ internal sealed partial class PlaylistPanel2 : ModuleControl, IMessageFilter, IM
         if (mainForm != null)
         {
             mainForm.AddValue(Name + DataConstants.PATH_SEPARATOR + VideoConstants.VOLUME, player.Volume, false);
+            playlistWrapper.SaveSelected();
             mainForm.AddValue(Name + DataConstants.PATH_SEPARATOR + VideoConstants.GUIDS, playlistWrapper.Guids, false);
             mainForm.AddValue(Name + DataConstants.PATH_SEPARATOR + VideoConstants.TYPES, playlistWrapper.Stores, false);
         }

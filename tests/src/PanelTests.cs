@@ -203,6 +203,20 @@ namespace RALRATRO.Tests
 			Assert.False(player.FullScreen);
 		}
 
+		[Fact]
+		public void VideoSelectionComesBackInTheNextWindow()
+		{
+			form.SetMode(PlayerMode.Video);
+			PlaylistPanel2 panel = TestEnvironment.Field<PlaylistPanel2>(form, "mediaControl");
+			TreeNode channel = panel.PlaylistTree.Nodes[0].Nodes[1].Nodes[0];
+			panel.PlaylistTree.SelectedNode = channel;
+			form.Close();
+
+			form = TestEnvironment.OpenMainForm(TestEnvironment.NewModule(), PlayerMode.Video);
+			panel = TestEnvironment.Field<PlaylistPanel2>(form, "mediaControl");
+			Assert.Equal(((MediaItem)channel.Tag).GetId(), ((MediaItem)panel.PlaylistTree.SelectedNode.Tag).GetId());
+		}
+
 		private static string UrlOf(Control engine)
 		{
 			if (engine is AxWMPVideoControl)
