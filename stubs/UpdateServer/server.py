@@ -1,10 +1,13 @@
 #!/usr/bin/env python3
-# Stand-in for the update server, a host these machines lack: serves on 127.0.0.1 the two answers
-# the program's update check asks for, "version" (the newest program version on the first line,
-# the channel list version on the second) and "channels" (a channel list file).
+# Stand-in for the update and statistics server, a host these machines lack: serves on 127.0.0.1
+# the two answers the program's update check asks for, "version" (the newest program version on
+# the first line, the channel list version on the second) and "channels" (a channel list file),
+# and takes the program's posts (usage statistics, broken-channel reports) under whatever method
+# name and path they come with, printing each post's path and body.
 #   python3 stubs/UpdateServer/server.py --port 8765 --version 9.0.0.0 --channels-version 2.0.0.0 \
 #       --channels 001_RALRATRO/src/RALRATRO/Library/Channels.xml
-# Then set <UrlUpdate>http://127.0.0.1:8765/</UrlUpdate> under OptionsUpdate in the preferences.
+# Then set <UrlUpdate>http://127.0.0.1:8765/</UrlUpdate> and <UrlStats>…</UrlStats> in the settings
+# file beside the user's data (see the README).
 import argparse
 import http.server
 
@@ -30,6 +33,19 @@ class Handler(http.server.BaseHTTPRequestHandler):
         self.send_header("Content-Length", str(len(body)))
         self.end_headers()
         self.wfile.write(body)
+
+    def do_post(self):
+        body = self.rfile.read(int(self.headers.get("Content-Length", 0)))
+        print(self.command, self.path, body.decode("utf-8", "replace"), flush=True)
+        self.send_response(200)
+        self.send_header("Content-Length", "0")
+        self.end_headers()
+
+    def __getattr__(self, name):
+        # The program names its post method with a string of its own: any method but GET posts.
+        if name.startswith("do_"):
+            return self.do_post
+        raise AttributeError(name)
 
 
 http.server.HTTPServer(("127.0.0.1", args.port), Handler).serve_forever()

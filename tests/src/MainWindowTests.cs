@@ -140,5 +140,35 @@ namespace RALRATRO.Tests
 			}
 			File.WriteAllText(Path.Combine(TestEnvironment.Folder, "Channels.xml"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Channels.xml")));
 		}
+
+		[Fact]
+		public void BrokenChannelReportReachesTheStatisticsAddress()
+		{
+			int port = 20000 + new Random().Next(20000);
+			RALRATRO.Core.Module module = TestEnvironment.NewModule();
+			module.Settings.UrlStats = "http://127.0.0.1:" + port + "/report";
+			module.Save();
+			module = TestEnvironment.NewModule();
+			using (HttpListener server = new HttpListener())
+			{
+				server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+				server.Start();
+				MainForm form = TestEnvironment.OpenMainForm(module, PlayerMode.Audio);
+				PlaylistPanel panel = TestEnvironment.Field<PlaylistPanel>(form, "audioControl");
+				panel.PlaylistListView.Items[0].Selected = true;
+				TestEnvironment.AnswerMessageBox(text => { });
+				Click(panel, "actionAudioBrokenChannel");
+				IAsyncResult pending = server.BeginGetContext(null, null);
+				bool arrived = pending.AsyncWaitHandle.WaitOne(10000);
+				module.Settings.UrlStats = null;
+				module.Save();
+				form.Close();
+				Assert.True(arrived);
+				HttpListenerContext context = server.EndGetContext(pending);
+				Assert.Equal("/report", context.Request.Url.AbsolutePath);
+				Assert.NotEqual(string.Empty, new StreamReader(context.Request.InputStream).ReadToEnd());
+				context.Response.Close();
+			}
+		}
 	}
 }

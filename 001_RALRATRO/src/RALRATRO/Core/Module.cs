@@ -162,6 +162,7 @@ namespace RALRATRO.Core
 			settings = Serializer.Load<Settings>(Paths.GetLocalDataFile(), typeof(Settings)) ?? new Settings();
 			Paths.InitializePaths(settings.Application ? Paths.PathApplication : Paths.PathLocal);
 			preferences = Serializer.Load<Preferences>(Paths.GetSettingsFile(), typeof(Preferences)) ?? new Preferences();
+			preferences.OptionsUpdate.UrlStats = settings.UrlStats;
 			preferences.Modified = false;
 			Localizer.Instance.Language = preferences.OptionsView.Language;
 			extensions = Serializer.Load<Extensions>(GetExtensionsFile(), typeof(Extensions)) ?? new Extensions();

@@ -38,5 +38,11 @@ namespace RALRATRO.Core.Options
         /// </summary>
         [XmlElement, DefaultValue(null)]
         public string UrlUpdate { get; set; }
+
+        /// <summary>
+        /// The address that takes the usage statistics and the broken-channel reports.
+        /// </summary>
+        [XmlElement, DefaultValue(null)]
+        public string UrlStats { get; set; }
     }
 }
