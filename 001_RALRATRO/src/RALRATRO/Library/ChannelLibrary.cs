@@ -301,13 +301,7 @@ namespace RALRATRO.Library
 			int start = state == null || state.GetTag() == null ? 0 : Array.IndexOf(path, state.GetTag()) + 1;
 			if (start >= path.Length)
 				return null;
-			MediaItem group = GetGroup(path[start]);
-			string name = group.Name;
-			for (int i = start + 1; i < path.Length; i++)
-			{
-				group = GetGroup(path[i]);
-				name += ThirdLabel + group.Name;
-			}
+			string name = string.Join(ThirdLabel, Array.ConvertAll(path, value => GetGroup(value).Name), start, path.Length - start);
 			int index = 0;
 			for (; index < listView.Groups.Count; index++)
 			{
@@ -318,7 +312,7 @@ namespace RALRATRO.Library
 					break;
 			}
 			ListViewGroup listGroup = new ListViewGroup(name, HorizontalAlignment.Left);
-			listGroup.Tag = group;
+			listGroup.Tag = GetGroup(path[path.Length - 1]);
 			listView.Groups.Insert(index, listGroup);
 			return listGroup;
 		}
