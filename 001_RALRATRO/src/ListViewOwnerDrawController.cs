@@ -164,7 +164,11 @@ internal sealed class ListViewOwnerDrawController
             // The icon starts 4 px into the cell at its own size. Text in the first column begins
             // 20 px in, past the icon.
             bounds.X += 4;
-            e.Graphics.DrawImage(e.Item.ImageList.Images[e.Item.ImageIndex], bounds.Location);
+            // The image list hands out a new copy of the image on each call.
+            using (Image image = e.Item.ImageList.Images[e.Item.ImageIndex])
+            {
+                e.Graphics.DrawImage(image, bounds.Location);
+            }
         }
     }
 
@@ -227,6 +231,10 @@ internal sealed class ListViewOwnerDrawController
         // Отрисовка текста.
         string text = e.ItemIndex == -1 ? e.Item.Text : e.SubItem.Text;
         TextRenderer.DrawText(e.Graphics, text, font, bounds, foreColor, flags);
+        if (isCurrent)
+        {
+            font.Dispose();
+        }
     }
 
     /// <summary>

@@ -24,7 +24,7 @@ internal sealed class LocalizationStrings
         lang.AddText(UI.STR_ALLOW_MULTIPLE_INSTANCES, "Разрешить запуск нескольких экземпляров программы");
         lang.AddText(UI.STR_ALLOW_REPORT, "Разрешить подключение к серверу статистики и отправку анонимной информации о просмотре каналов. В отчете нет никакой личной информации, по которой можно идентифицировать пользователя.");
         lang.AddText(UI.STR_ALWAYS_ON_TOP, "Поверх остальных окон");
-        lang.AddText(UI.STR_ANSWER_DELETE, "Все корректные элементы плейлиста будут удалены. Продолжить?");
+        lang.AddText(UI.STR_ANSWER_DELETE, "Выбранный элемент плейлиста будет удален. Продолжить?");
         lang.AddText(UI.STR_ANSWER_NOTIFY, "Где будет отображаться иконка программы?");
         lang.AddText(UI.STR_APPLICATION_INSTALL_FOLDER, "Папка с программой:");
         lang.AddText(UI.STR_AUDIO, "[Аудио]");
@@ -57,10 +57,9 @@ internal sealed class LocalizationStrings
         lang.AddText(UI.STR_CONFIG_LOCATION, "Расположение конфигурации:");
         lang.AddText(UI.STR_CONFIRM, "Подтверждение");
         lang.AddText(UI.STR_COPYRIGHT, "Правообладатель:");
-        // This text is built from two literals joined with +, and the break falls inside the
-        // string, so the words on either side of the join run together unless one of the parts
-        // carries a space.
-        lang.AddText(UI.STR_INTEGRATED_PLAYER_NOT_AVAILABLE, "Интегрированный видеопроигрыватель недоступен, возможно возникла ошибка во"
+        // This text is built from two literals joined with +; the first part ends with the space
+        // between the words on either side of the join.
+        lang.AddText(UI.STR_INTEGRATED_PLAYER_NOT_AVAILABLE, "Интегрированный видеопроигрыватель недоступен, возможно возникла ошибка во "
 + "время обращения к видеоплееру Shockwave Flash.");
         lang.AddText(UI.STR_INTEGRATED_PLAYER_UNAVAILABLE, "Интегрированный видеопроигрыватель недоступен. Используется внешний проигрыватель.");
         lang.AddText(UI.STR_CUSTOM, "Произвольный:");
@@ -112,10 +111,10 @@ internal sealed class LocalizationStrings
         lang.AddText(UI.STR_NEW_GROUP, "Новая группа");
         lang.AddText(UI.STR_NEW_PLAYLIST_AVAILABLE, "Доступен новый плейлист на сервере, загрузить?");
         lang.AddText(UI.STR_NEW_VERSION_AVAILABLE, "Доступна новая версия программы, перейти на сайт?");
-        lang.AddText(UI.STR_NEW_VIDEO, "Новое аудио ");
+        lang.AddText(UI.STR_NEW_VIDEO, "Новое видео ");
         lang.AddText(UI.STR_NO_UPDATES, "Обновления не найдены");
         lang.AddText(UI.STR_NOT_INSTALLED, "Не установлен");
-        lang.AddText(UI.STR_NOTIFICATION_AREA, "В панели задач");
+        lang.AddText(UI.STR_NOTIFICATION_AREA, "В панели уведомлений");
         lang.AddText(UI.STR_OFFLINE, "Оффлайн");
         // The OK text is the same Latin string in this language as well.
         lang.AddText(UI.STR_OK, "OK");
@@ -149,13 +148,13 @@ internal sealed class LocalizationStrings
         lang.AddText(UI.STR_SKIN, "Скин:");
         // STR_SKIN and STR_SKINS are separate keys with different texts. Each must be kept with
         // its own key.
-        lang.AddText(UI.STR_SKINS, "Размещения:");
+        lang.AddText(UI.STR_SKINS, "Скины:");
         lang.AddText(UI.STR_SOUND, "Звук");
         lang.AddText(UI.STR_STOP, "Стоп");
         lang.AddText(UI.STR_STOPPING, "Остановка...");
         lang.AddText(UI.STR_STRETCH_TO_FIT, "Растягивать по размеру");
         lang.AddText(UI.STR_SUPPORT_FORUM, "Форум поддержки:");
-        lang.AddText(UI.STR_TASKBAR, "В панели уведомлений");
+        lang.AddText(UI.STR_TASKBAR, "В панели задач");
         // STR_TITLE and STR_NAME are separate keys that carry the same text. Changing one leaves
         // the other as it is.
         lang.AddText(UI.STR_TITLE, "Имя:");

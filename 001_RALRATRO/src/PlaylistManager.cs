@@ -211,9 +211,10 @@ internal abstract class PlaylistManager
 			if (FindNode(node.Nodes, element.ID, out child))
 				return child;
 
-			// Falls back to a tree-wide search when the element is not under its parent.
-			if (FindNode(treeView.Nodes, element.ID, out child))
-				return child;
+			// Falls back to a tree-wide search when the element is not under its parent; an
+			// element that is nowhere in the tree has no node, so the parent is not returned.
+			FindNode(treeView.Nodes, element.ID, out child);
+			return child;
 		}
 		else
 			FindNode(treeView.Nodes, element.ID, out node);

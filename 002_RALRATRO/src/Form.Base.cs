@@ -96,8 +96,8 @@ internal partial class BaseForm : KryptonForm, IExtenderProvider, ILocalizable {
 		// Call the base method
 		base.OnLoad(e);
 		// The window state is set after base.OnLoad and after the bounds, so a maximized window
-		// returns to the saved normal size.
-		if (restored) {
+		// returns to the saved normal size. A window closed while minimized opens normal.
+		if (restored && state != (int)FormWindowState.Minimized) {
 			if (WindowState != (FormWindowState)state) {
 				this.WindowState = (FormWindowState)state;
 			}

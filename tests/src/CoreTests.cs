@@ -32,6 +32,25 @@ namespace RALRATRO.Tests
 		}
 
 		[Fact]
+		public void AnActionTakesTheStateOfTheTargetChangedAndEnablesEveryTarget()
+		{
+			using (RALRATRO.Core.Action action = new RALRATRO.Core.Action())
+			{
+				ToolStripMenuItem first = new ToolStripMenuItem { CheckOnClick = true };
+				ToolStripMenuItem second = new ToolStripMenuItem();
+				ToolBarButton button = new ToolBarButton();
+				action.AddTarget(first);
+				action.AddTarget(second);
+				action.AddTarget(button);
+				first.PerformClick();
+				Assert.True(action.Checked);
+				action.Enabled = false;
+				Assert.False(button.Enabled);
+				Assert.False(second.Enabled);
+			}
+		}
+
+		[Fact]
 		public void LanguageFilesAreWrittenReadBackAndAUserFileIsUsed()
 		{
 			string dir = Path.Combine(TestEnvironment.Folder, "lang-" + Guid.NewGuid().ToString("N"));
@@ -43,6 +62,8 @@ namespace RALRATRO.Tests
 			File.WriteAllText(Path.Combine(dir, "Test.lng"), "<language name=\"Test\" author=\"me\" version=\"9.0\"><text id=\"" + UI.STR_EXIT + "\" value=\"Leave\" /></language>");
 			Localizer localizer = new Localizer(dir);
 			Assert.Equal("Выход", localizer.Languages["Svenska"].TryGetText(UI.STR_EXIT, out string text) ? text : null);
+			Assert.Equal("В панели задач", localizer.Languages["Svenska"].TryGetText(UI.STR_TASKBAR, out text) ? text : null);
+			Assert.Equal("Выбранный элемент плейлиста будет удален. Продолжить?", localizer.Languages["Svenska"].TryGetText(UI.STR_ANSWER_DELETE, out text) ? text : null);
 			localizer.Language = "Test";
 			Assert.Equal("Leave", localizer.GetString(UI.STR_EXIT));
 			Assert.Equal(new Version(9, 0), localizer.Languages["Test"].GetVersion());

@@ -106,7 +106,18 @@ namespace RALRATRO.Tests
 			Assert.Equal(Enum.GetValues(typeof(Grouping)).Length, grouping.DropDownItems.Count);
 			grouping.DropDownItems[(int)Grouping.Category].PerformClick();
 			Assert.Equal(Grouping.Category, module.Preferences.OptionsView.GroupingAudio);
-			Assert.Equal(7, TestEnvironment.Field<PlaylistPanel>(form, "audioControl").CategoryTree.Nodes[0].Nodes.Count);
+			PlaylistPanel panel = TestEnvironment.Field<PlaylistPanel>(form, "audioControl");
+			Assert.Equal(7, panel.CategoryTree.Nodes[0].Nodes.Count);
+
+			// A category chosen under its country has no node once the list is grouped by country
+			// alone: the root is chosen, not the country.
+			grouping.DropDownItems[(int)Grouping.CountryCategory].PerformClick();
+			panel.CategoryTree.SelectedNode = panel.CategoryTree.Nodes[0].Nodes[0].Nodes[0];
+			Click(panel, "actionAudioFavorites");
+			Click(panel, "actionAudioFavorites");
+			Assert.Equal(2, panel.CategoryTree.SelectedNode.Level);
+			grouping.DropDownItems[(int)Grouping.Country].PerformClick();
+			Assert.Same(panel.CategoryTree.Nodes[0], panel.CategoryTree.SelectedNode);
 			form.Close();
 		}
 

@@ -84,6 +84,15 @@ namespace RALRATRO.Tests
 				Assert.Equal(flashChannel.GetUrl(), flash.Movie);
 				Assert.True(manager.GetActivePlayer().IsPlaying);
 				Assert.Contains(flashChannel.Name, manager.Status);
+
+				// The variables after '|' are the movie's as it loads.
+				MediaItem withVars = (MediaItem)flashChannel.Clone();
+				withVars.SetUrl(flashChannel.GetUrl() + "|x=1");
+				string varsAtLoad = null;
+				flash.OnReadyStateChange += (sender, e) => { if (e.newState == AxShockwaveFlash.StateComplete) varsAtLoad = flash.FlashVars; };
+				manager.Play(withVars);
+				Assert.Equal(flashChannel.GetUrl(), flash.Movie);
+				Assert.Equal("x=1", varsAtLoad);
 			}
 		}
 

@@ -106,10 +106,9 @@ namespace RALRATRO.Core
 
         public void OnCheckedChanged(object sender, EventArgs e)
         {
-            // Takes the state from the linked targets, one after another, so when several are
-            // linked the last one that has CheckState or Checked decides. A bool Checked maps only
-            // to Checked or Unchecked, never to Indeterminate.
-            foreach (Component Target in FComponents)
+            // Takes the state from the target that raised the event, so the one the user changed
+            // decides. A bool Checked maps only to Checked or Unchecked, never to Indeterminate.
+            if (sender is Component Target)
             {
                 // The lookup tries CheckState first because it is the only one that can carry
                 // Indeterminate.
@@ -135,9 +134,9 @@ namespace RALRATRO.Core
 
         public void OnCheckStateChanged(object sender, EventArgs e)
         {
-            // Reads only CheckState. Targets that have just Checked are handled by
-            // OnCheckedChanged.
-            foreach (Component Target in FComponents)
+            // Reads only CheckState, from the target that raised the event. Targets that have just
+            // Checked are handled by OnCheckedChanged.
+            if (sender is Component Target)
             {
                 PropertyInfo pi = Target.GetType().GetProperty("CheckState");
                 if (pi != null)
@@ -410,12 +409,10 @@ namespace RALRATRO.Core
             PropertyInfo pi = Target.GetType().GetProperty(PropertyName);
             if (pi != null)
             {
-                // ToolBarButton gets a number instead of a bool here: 1 when enabled, 2 when
-                // disabled.
+                // ToolBarButton's Enabled is a bool, as on every other target.
                 if (PropertyName == "Enabled" && Target.GetType().FullName == "System.Windows.Forms.ToolBarButton")
                 {
-                    // Returns here so the plain bool assignment below is never tried on this type.
-                    pi.SetValue(Target, (bool)PropertyValue ? 1 : 2, null);
+                    pi.SetValue(Target, (bool)PropertyValue, null);
                     return;
                 }
                 pi.SetValue(Target, PropertyValue, null);
@@ -513,8 +510,8 @@ namespace RALRATRO.Core
             UpdateTag(Target, "ToolTipText", Hint);
             if (!string.IsNullOrEmpty(Key))
             {
-                // A key of "S" gives the accessible name "ALT+S)".
-                UpdateTag(Target, "AccessibleName", string.Concat("ALT+", Key, ")"));
+                // A key of "S" gives the accessible name "(ALT+S)".
+                UpdateTag(Target, "AccessibleName", string.Concat("(ALT+", Key, ")"));
             }
             if (!string.IsNullOrEmpty(Hint))
             {

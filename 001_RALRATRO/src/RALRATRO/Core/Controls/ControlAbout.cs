@@ -93,9 +93,9 @@ namespace RALRATRO.Core.Controls
 		private void OnLogoPaint( object sender, PaintEventArgs e )
 		{
 			Graphics g = e.Graphics;
-			// The gradient is built from the clip rectangle, so a partial repaint scales the
-			// gradient to that region rather than to the whole logo strip.
-			using ( LinearGradientBrush gb = new LinearGradientBrush( e.ClipRectangle, Color.SkyBlue, Color.GhostWhite, LinearGradientMode.Horizontal ) )
+			// The gradient spans the whole logo strip, so a partial repaint fills its part of the
+			// same gradient.
+			using ( LinearGradientBrush gb = new LinearGradientBrush( pbLogo.ClientRectangle, Color.SkyBlue, Color.GhostWhite, LinearGradientMode.Horizontal ) )
 			{
 				gb.SetSigmaBellShape( 0.25F, 0.75F );
 				g.FillRectangle( gb, e.ClipRectangle );

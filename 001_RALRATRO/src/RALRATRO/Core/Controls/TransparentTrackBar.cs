@@ -164,7 +164,7 @@ namespace RALRATRO.Core.Controls
 
 			using ( Graphics g = Graphics.FromHdc( hdc ) )
 			{
-				g.Clip = new Region( rcThumb );
+				g.SetClip( rcThumb );
 				if ( VisualStyleRenderer.IsSupported )
 				{
 					VisualStyleRenderer renderer = new VisualStyleRenderer( VisualStyleClass, ( int )NativeMethods.TrackBarParts.TKP_THUMBBOTTOM,

@@ -332,8 +332,9 @@ namespace RALRATRO.Core.Player
 					// still yields "x=1".
 					string flashVars = url.Substring(pos).TrimStart(new char[] {'|'});
 
-					probePlayer.LoadMovie(0, movie);
+					// The variables are set first so the movie gets them when it loads.
 					probePlayer.FlashVars = flashVars;
+					probePlayer.LoadMovie(0, movie);
 				}
 				else
 				{
