@@ -306,7 +306,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
             BuildTreeView(node.Nodes, element.GetId(), ref counter);
             if(ShowCounter && GetModule().Preferences.OptionsView.ShowElementsCount)
             {
-                node.Text += String.Format(TextResources.FourthText, counter);
+                node.Text += String.Format(TextResources.CountFormat, counter);
             }
         }
         finally
@@ -363,7 +363,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                     // битрейт
                     if (el.GetOrder() > 0)
                     {
-                        item.SubItems.Add(el.GetOrder() + TextResources.SecondText);
+                        item.SubItems.Add(el.GetOrder() + TextResources.BitrateUnit);
                     }
                     else
                     {
@@ -405,7 +405,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 if(ShowCounter && GetModule().Preferences.OptionsView.ShowElementsCount)
                 {
                     var newval = counter - oldval;
-                    node.Text += String.Format(TextResources.FourthText, newval);
+                    node.Text += String.Format(TextResources.CountFormat, newval);
                 }
             }
         }
@@ -442,7 +442,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
             BuildTreeView(node.Nodes, GetModule().Preferences.OptionsView.ShowGroupsVideo, element.GetId(), ref counter);
             if(ShowCounter && GetModule().Preferences.OptionsView.ShowElementsCount)
             {
-                node.Text += String.Format(TextResources.FourthText, counter);
+                node.Text += String.Format(TextResources.CountFormat, counter);
             }
         }
         finally
@@ -496,7 +496,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                     if (showGroups && GetModule().Preferences.OptionsView.ShowElementsCount)
                     {
                         var newval = counter - oldval;
-                        node.Text += String.Format(TextResources.FourthText, newval);
+                        node.Text += String.Format(TextResources.CountFormat, newval);
                     }
                 }
             }

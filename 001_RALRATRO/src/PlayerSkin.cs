@@ -16,7 +16,7 @@ internal static class SizeLimits
 	/// <summary>
 	/// Draws a tree node's text for an owner-drawn tree; the playing item is drawn in bold.
 	/// </summary>
-	internal static void cc(System.Windows.Forms.DrawTreeNodeEventArgs e, bool highlight)
+	internal static void DrawNode(System.Windows.Forms.DrawTreeNodeEventArgs e, bool highlight)
 	{
 		System.Windows.Forms.TreeView tree = e.Node.TreeView;
 		Font font = e.Node.NodeFont ?? tree.Font;
@@ -42,10 +42,10 @@ internal static class TextResources
 {
 	#region Constants
 
-	public static readonly string FirstText = StringResources.GetString(-853255431);
-	public static readonly string SecondText = StringResources.GetString(-853255458);
+	public static readonly string PlayerWindowClass = StringResources.GetString(-853255431);
+	public static readonly string BitrateUnit = StringResources.GetString(-853255458);
 	public static readonly string BitrateFormat = StringResources.GetString(-853255470);
-	public static readonly string FourthText = StringResources.GetString(-853255492);
+	public static readonly string CountFormat = StringResources.GetString(-853255492);
 
 	#endregion
 }

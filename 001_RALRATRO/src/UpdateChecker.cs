@@ -21,7 +21,7 @@ internal sealed class UpdateChecker : System.IDisposable
         timer = new System.Timers.Timer(600000.0);
         // Elapsed is raised through this object, so the handler runs on its thread rather than a
         // thread-pool thread.
-        timer.SynchronizingObject = module.yy() as System.ComponentModel.ISynchronizeInvoke;
+        timer.SynchronizingObject = module.GetSynchronizingObject() as System.ComponentModel.ISynchronizeInvoke;
         UpdateInterval();
         timer.Elapsed += new System.Timers.ElapsedEventHandler(OnTimerElapsed);
         timer.Start();
@@ -73,16 +73,16 @@ internal sealed class UpdateChecker : System.IDisposable
         }
 
         string response;
-        string data = StringResources.GetString(-853254496) + module.yw() + StringResources.GetString(-853254501) + Info.Version.ToString();
+        string data = StringResources.GetString(-853254496) + module.GetShortName() + StringResources.GetString(-853254501) + Info.Version.ToString();
         // The Guid part is appended only when it is non-empty.
-        if (module.yx() != System.Guid.Empty)
+        if (module.GetCurrentId() != System.Guid.Empty)
         {
-            data = data + StringResources.GetString(-853254515) + module.yx().ToString();
+            data = data + StringResources.GetString(-853254515) + module.GetCurrentId().ToString();
         }
 
         // The result and response are not checked; a failed post is simply retried on the next
         // tick.
-        WebHelper.TryPostText(url, data, module.zc(), out response);
+        WebHelper.TryPostText(url, data, module.GetUserAgent(), out response);
     }
 
     public void Dispose()

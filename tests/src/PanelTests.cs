@@ -62,7 +62,7 @@ namespace RALRATRO.Tests
 			Assert.True(url == null || url == channel.GetUrl());
 			Assert.True(player.GetActivePlayer().IsPlaying);
 			Assert.NotEqual(string.Empty, panel.GetStatus());
-			Assert.Equal(channel.GetId(), module.yx());
+			Assert.Equal(channel.GetId(), module.GetCurrentId());
 
 			TestEnvironment.Field<ToolStripTransparentTrackBar>(panel, "trackBarAudioVolume").Value = 20;
 			Click(panel, "actionAudioMute");

@@ -46,7 +46,7 @@ namespace RALRATRO.Core
 			bool isTopMost = this.getTopMost();
 			if (topMost)
 			{
-				IntPtr wmp = NativeMethods.FindWindow(TextResources.FirstText, null);
+				IntPtr wmp = NativeMethods.FindWindow(TextResources.PlayerWindowClass, null);
 				bool found = wmp != IntPtr.Zero;
 
 				// If the form is not top-most yet, it becomes top-most only when the window is

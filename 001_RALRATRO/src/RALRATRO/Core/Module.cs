@@ -92,40 +92,40 @@ namespace RALRATRO.Core
 		}
 
 		/// <summary>Told by the playlists when the selected channel changes.</summary>
-		internal void pj(Guid id)
+		internal void SetCurrentId(Guid id)
 		{
 			currentId = id;
 		}
 
 		/// <summary>The channel selected last.</summary>
-		internal Guid yx()
+		internal Guid GetCurrentId()
 		{
 			return currentId;
 		}
 
 		/// <summary>Sends a broken-channel report to the address the preferences name.</summary>
-		internal void pk(string text)
+		internal void SendReport(string text)
 		{
 			string address = preferences.OptionsUpdate.UrlStats;
 			if (!string.IsNullOrEmpty(address))
 			{
-				ThreadPool.QueueUserWorkItem(delegate { WebHelper.TryPost(address, text, zc()); });
+				ThreadPool.QueueUserWorkItem(delegate { WebHelper.TryPost(address, text, GetUserAgent()); });
 			}
 		}
 
 		/// <summary>The object the statistics timer raises its events through: the main window.</summary>
-		internal object yy()
+		internal object GetSynchronizingObject()
 		{
 			return player;
 		}
 
-		internal string yw()
+		internal string GetShortName()
 		{
 			return player == null ? Info.Title : player.GetShortName();
 		}
 
 		/// <summary>The user agent of every post.</summary>
-		internal string zc()
+		internal string GetUserAgent()
 		{
 			return Info.Title + "/" + Info.Version;
 		}

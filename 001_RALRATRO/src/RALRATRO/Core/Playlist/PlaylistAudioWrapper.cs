@@ -162,7 +162,7 @@ namespace RALRATRO.Core.Playlist {
 		}
 
 		private void Tree_DrawNode(object sender, DrawTreeNodeEventArgs e) {
-			SizeLimits.cc(e, false);
+			SizeLimits.DrawNode(e, false);
 		}
 
 		private void Play(object tag) {
@@ -295,7 +295,7 @@ namespace RALRATRO.Core.Playlist {
 					// The second column shows the order value only when the bitrate column is on
 					// and the value is positive; for 0 or less the old text stays.
 					if (GetModule().Preferences.OptionsView.ShowBitrate && listItem.SubItems.Count > 1 && listItemData.GetOrder() > 0)
-						listItem.SubItems[1].Text = listItemData.GetOrder() + TextResources.SecondText;
+						listItem.SubItems[1].Text = listItemData.GetOrder() + TextResources.BitrateUnit;
 					
 					// Re-sorts because a renamed entry may belong somewhere else.
 					listView.Sort();

@@ -73,11 +73,11 @@ namespace RALRATRO.Core.Playlist
 				MediaItem item = (MediaItem)e.Node.Tag;
 				if (item.GetId() == base.GetSelectedId())
 				{
-					SizeLimits.cc(e, true);
+					SizeLimits.DrawNode(e, true);
 					return;
 				}
 			}
-			SizeLimits.cc(e, false);
+			SizeLimits.DrawNode(e, false);
 		}
 		private void Tree_KeyDown(object sender, KeyEventArgs e)
 		{

@@ -138,9 +138,7 @@ namespace RALRATRO.Core.Playlist
 			{
 				return;
 			}
-			Module module = this.FModule;
-			Guid guid = id;
-			module.pj(guid);
+			this.FModule.SetCurrentId(id);
 		}
 		/// <summary>
 		/// Sends a broken-channel report with the item's id and name only after the user confirms.
@@ -156,7 +154,7 @@ namespace RALRATRO.Core.Playlist
 				return;
 			}
 			string text = string.Format(StringResources.GetString(-853255806), item.GetId(), item.Name);
-			this.FModule.pk(text);
+			this.FModule.SendReport(text);
 		}
 		internal abstract void SelectElement(MediaItem element);
 		public abstract void UpdatePlaylist();
