@@ -126,7 +126,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
         string author = element.GetLabel();
         int type = (int)element.GetPlayerType();
         string album = element.GetWebAddress();
-        string bitrate = element.GetOrder().ToString();
+        string bitrate = element.GetBitrate().ToString();
         // Sets Handled to block acceptance when a field is empty. The name is checked first and
         // returns without a message, while a missing author or album shows the warning.
         ValueInputEventHandler2 handler = delegate(string valueName, string valueUrl, ValueInputEventArgs e) {
@@ -164,9 +164,8 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 element.SetPlayerType((TypePlayer)type);
             }
             element.SetLabel(author);
-            // The bitrate text is parsed back into the order value, the same field that is shown
-            // and saved as bitrate.
-            element.SetOrder(Regular.Parse(bitrate));
+            // The bitrate text is parsed back into the number that is shown and saved.
+            element.SetBitrate(Regular.Parse(bitrate));
             element.SetWebAddress(album);
 
             // сохранить
@@ -361,9 +360,9 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 if (GetModule().Preferences.OptionsView.ShowBitrate)
                 {
                     // битрейт
-                    if (el.GetOrder() > 0)
+                    if (el.GetBitrate() > 0)
                     {
-                        item.SubItems.Add(el.GetOrder() + TextResources.BitrateUnit);
+                        item.SubItems.Add(el.GetBitrate() + TextResources.BitrateUnit);
                     }
                     else
                     {
@@ -466,9 +465,9 @@ internal sealed class FavoritesPlaylist : PlaylistManager
             {
                 // формируем имя
                 string name = el.Name;
-                if (el.Flag == RALRATRO.Core.Playlist.Flag.Element && GetModule().Preferences.OptionsView.ShowBitrate && el.GetOrder() > 0)
+                if (el.Flag == RALRATRO.Core.Playlist.Flag.Element && GetModule().Preferences.OptionsView.ShowBitrate && el.GetBitrate() > 0)
                 {
-                    name += String.Format(TextResources.BitrateFormat, el.GetOrder());
+                    name += String.Format(TextResources.BitrateFormat, el.GetBitrate());
                 }
 
                 node = new TreeNode(name);
@@ -570,7 +569,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
         added.SetPlayerType((TypePlayer)type);
         added.SetLabel(author);
         added.SetWebAddress(album);
-        added.SetOrder(Regular.Parse(bitrate));
+        added.SetBitrate(Regular.Parse(bitrate));
         // Added by the user: played as typed, and the address stays editable.
         added.SetIsEnabled(true);
         elements.Add(added);
@@ -655,7 +654,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
 
                 // битрейт
                 string bitrate = reader.GetAttribute(attrBitrate);
-                element.SetOrder(Regular.Parse(bitrate));
+                element.SetBitrate(Regular.Parse(bitrate));
 
                 // url
                 element.SetUrl(reader.GetAttribute(attrSource));
@@ -751,9 +750,9 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                     writer.WriteAttributeString(attrSource, el.GetUrl());
 
                     // битрейт
-                    if (el.GetOrder() > 0)
+                    if (el.GetBitrate() > 0)
                     {
-                        writer.WriteAttributeString(attrBitrate, el.GetOrder().ToString());
+                        writer.WriteAttributeString(attrBitrate, el.GetBitrate().ToString());
                     }
                     // author
                     if (!String.IsNullOrEmpty(el.GetLabel()))

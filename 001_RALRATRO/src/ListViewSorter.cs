@@ -84,14 +84,14 @@ internal sealed class ListViewSorter : IComparer, System.IDisposable
         ListViewItem listViewItem = (ListViewItem)x;
         ListViewItem listViewItem2 = (ListViewItem)y;
         int result;
-        // Column 1 sorts by the stored MediaItem order numerically, e.g. 2 before 10, rather than
+        // Column 1 sorts by the stored MediaItem bitrate numerically, e.g. 2 before 10, rather than
         // by text; this needs both Tags set, and they must be MediaItem instances.
         if (GetSortColumn() == 1 && listViewItem.Tag != null && listViewItem2.Tag != null)
         {
             MediaItem obj = (MediaItem)listViewItem.Tag;
             MediaItem obj2 = (MediaItem)listViewItem2.Tag;
-            // Order values are subtracted, so the sign of the difference gives the direction.
-            result = obj.GetOrder() - obj2.GetOrder();
+            // Bitrates are subtracted, so the sign of the difference gives the direction.
+            result = obj.GetBitrate() - obj2.GetBitrate();
         }
         else
         {

@@ -16,7 +16,7 @@ internal sealed class MediaItem : ICloneable, IMediaElement
 
     private bool isRoot;
 
-    private int order;
+    private int bitrate;
 
     private CategoryAudio audioCategory;
 
@@ -67,14 +67,14 @@ internal sealed class MediaItem : ICloneable, IMediaElement
         Flag = itemFlag;
     }
 
-    internal int GetOrder()
+    internal int GetBitrate()
     {
-        return order;
+        return bitrate;
     }
 
-    internal void SetOrder(int value)
+    internal void SetBitrate(int value)
     {
-        order = value;
+        bitrate = value;
     }
 
     internal CategoryAudio GetAudioCategory()
@@ -238,7 +238,7 @@ internal sealed class MediaItem : ICloneable, IMediaElement
     }
 
     /// <summary>
-    /// Copies id, flag, name, player type, url, order and web address only. Categories, country,
+    /// Copies id, flag, name, player type, url, bitrate and web address only. Categories, country,
     /// mode, source id, label, tag and the enabled state keep their defaults, and a clone of Root
     /// loses its root marker.
     /// </summary>
@@ -250,7 +250,7 @@ internal sealed class MediaItem : ICloneable, IMediaElement
         item.Name = Name;
         item.SetPlayerType(GetPlayerType());
         item.SetUrl(GetUrl());
-        item.SetOrder(GetOrder());
+        item.SetBitrate(GetBitrate());
         item.SetWebAddress(GetWebAddress());
         return item;
     }

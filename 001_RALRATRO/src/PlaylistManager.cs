@@ -358,10 +358,10 @@ internal abstract class PlaylistManager
 
 		if (GetModule().Preferences.OptionsView.ShowBitrate)
 		{
-			// The bitrate is shown only when the order is above zero; e.g. with a format adding "
-			// ({0})" and order 128, "Song" becomes "Song (128)".
-			if (image.GetOrder() > 0)
-				title += string.Format(TextResources.BitrateFormat, image.GetOrder());
+			// The bitrate is shown only when it is above zero; e.g. with a format adding "
+			// ({0})" and bitrate 128, "Song" becomes "Song (128)".
+			if (image.GetBitrate() > 0)
+				title += string.Format(TextResources.BitrateFormat, image.GetBitrate());
 		}
 
 		return title;

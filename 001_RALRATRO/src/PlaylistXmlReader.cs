@@ -16,7 +16,7 @@ internal static class PlaylistXmlReader
 
     private static readonly string UrlAttribute;
 
-    private static readonly string OrderAttribute;
+    private static readonly string BitrateAttribute;
 
     private static readonly string WebAttribute;
 
@@ -27,7 +27,7 @@ internal static class PlaylistXmlReader
         CountryAttribute = StringResources.GetString(-853250177);
         PlayerTypeAttribute = StringResources.GetString(-853250185);
         UrlAttribute = StringResources.GetString(-853250193);
-        OrderAttribute = StringResources.GetString(-853250201);
+        BitrateAttribute = StringResources.GetString(-853250201);
         WebAttribute = StringResources.GetString(-853250209);
     }
 
@@ -43,7 +43,7 @@ internal static class PlaylistXmlReader
         string country = reader.GetAttribute(CountryAttribute);
         string playerType = reader.GetAttribute(PlayerTypeAttribute);
         string url = reader.GetAttribute(UrlAttribute);
-        string order = reader.GetAttribute(OrderAttribute);
+        string bitrate = reader.GetAttribute(BitrateAttribute);
         string web = reader.GetAttribute(WebAttribute);
         string text = null;
         // The name is read from the element's text node; any other node type leaves it null.
@@ -94,8 +94,8 @@ internal static class PlaylistXmlReader
         }
 
         item.SetUrl(url);
-        // The order value goes through Regular.Parse rather than int.Parse.
-        item.SetOrder(Regular.Parse(order));
+        // The bitrate goes through Regular.Parse rather than int.Parse.
+        item.SetBitrate(Regular.Parse(bitrate));
         item.SetWebAddress(web);
         item.Name = text;
         items.Add(item);

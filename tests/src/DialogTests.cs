@@ -148,7 +148,7 @@ namespace RALRATRO.Tests
 			form.ShowBitrateDialog();
 			Assert.Equal(Localizer.Instance.GetString(UI.STR_INVALID_PARAMS), refused);
 			Assert.True(module.Extensions.GetConditions(PlayerMode.Audio).Enabled);
-			Assert.Equal(new[] { 192, 256, 320 }, panel.PlaylistListView.Items.Cast<ListViewItem>().Select(i => ((MediaItem)i.Tag).GetOrder()).OrderBy(b => b).ToArray());
+			Assert.Equal(new[] { 192, 256, 320 }, panel.PlaylistListView.Items.Cast<ListViewItem>().Select(i => ((MediaItem)i.Tag).GetBitrate()).OrderBy(b => b).ToArray());
 		}
 	}
 }

@@ -115,7 +115,7 @@ namespace RALRATRO.Tests
 			Assert.Equal("Home Radio 2", back.Name);
 			Assert.Equal("http://radio.example.org/home2.mp3", back.GetUrl());
 			Assert.Equal(TypePlayer.VLC, back.GetPlayerType());
-			Assert.Equal(160, back.GetOrder());
+			Assert.Equal(160, back.GetBitrate());
 			Assert.True(back.GetIsEnabled());
 			Assert.Equal(group.GetId(), back.GetSourceId());
 

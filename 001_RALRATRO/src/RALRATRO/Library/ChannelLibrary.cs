@@ -282,7 +282,7 @@ namespace RALRATRO.Library
 					listItem.Tag = item;
 					listItem.Group = GetListGroup(listView, path, state);
 					if (GetModule().Preferences.OptionsView.ShowBitrate)
-						listItem.SubItems.Add(item.GetOrder() > 0 ? item.GetOrder() + TextResources.BitrateUnit : string.Empty);
+						listItem.SubItems.Add(item.GetBitrate() > 0 ? item.GetBitrate() + TextResources.BitrateUnit : string.Empty);
 					listView.Items.Add(listItem);
 				}
 			}

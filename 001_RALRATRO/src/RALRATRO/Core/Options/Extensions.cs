@@ -9,22 +9,22 @@ namespace RALRATRO.Core.Options
         private BitrateConditions videoConditions;
 
         /// <summary>
-        /// Media with a non-positive order value is never filtered.
+        /// Media with a non-positive bitrate is never filtered.
         /// </summary>
         internal bool IsAllowedFor(MediaItem media)
         {
-            // The order value is what gets checked against the bitrate rules for the media's mode.
-            if (media.GetOrder() <= 0)
+            // The bitrate is what gets checked against the rules for the media's mode.
+            if (media.GetBitrate() <= 0)
             {
                 return true;
             }
             if (media.GetMode() == PlayerMode.Audio)
             {
-                return this.BitrateAudio.IsBitrateAllowed(media.GetOrder());
+                return this.BitrateAudio.IsBitrateAllowed(media.GetBitrate());
             }
             if (media.GetMode() == PlayerMode.Video)
             {
-                return this.BitrateVideo.IsBitrateAllowed(media.GetOrder());
+                return this.BitrateVideo.IsBitrateAllowed(media.GetBitrate());
             }
             // Modes other than Audio and Video are not filtered.
             return true;

@@ -292,10 +292,10 @@ namespace RALRATRO.Core.Playlist {
 				}
 				if (listChanged) {
 					listItem.Text = listItemData.Name;
-					// The second column shows the order value only when the bitrate column is on
+					// The second column shows the bitrate only when the bitrate column is on
 					// and the value is positive; for 0 or less the old text stays.
-					if (GetModule().Preferences.OptionsView.ShowBitrate && listItem.SubItems.Count > 1 && listItemData.GetOrder() > 0)
-						listItem.SubItems[1].Text = listItemData.GetOrder() + TextResources.BitrateUnit;
+					if (GetModule().Preferences.OptionsView.ShowBitrate && listItem.SubItems.Count > 1 && listItemData.GetBitrate() > 0)
+						listItem.SubItems[1].Text = listItemData.GetBitrate() + TextResources.BitrateUnit;
 					
 					// Re-sorts because a renamed entry may belong somewhere else.
 					listView.Sort();

@@ -222,11 +222,11 @@ namespace RALRATRO.Core.Playlist
 			if (changed)
 			{
 				string text = item.Name;
-				// With the bitrate option on, an element with an order value above zero shows it
+				// With the bitrate option on, an element with a bitrate above zero shows it
 				// after its name.
-				if (item.Flag == Flag.Element && this.GetModule().Preferences.OptionsView.ShowBitrate && item.GetOrder() > 0)
+				if (item.Flag == Flag.Element && this.GetModule().Preferences.OptionsView.ShowBitrate && item.GetBitrate() > 0)
 				{
-					text += string.Format(TextResources.BitrateFormat, item.GetOrder());
+					text += string.Format(TextResources.BitrateFormat, item.GetBitrate());
 				}
 				selectedNode.Text = text;
 				// Sorting can move the node, so it is selected again afterwards.
