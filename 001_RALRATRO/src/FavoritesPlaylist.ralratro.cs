@@ -21,13 +21,13 @@ internal sealed class FavoritesPlaylist : PlaylistManager
 
     #region Attribute
     private static readonly string attrSource = StringResources.GetString(-853255399);
-    private static readonly string attrName = StringResources.GetString(-853255321);
+    private static readonly string attrLabel = StringResources.GetString(-853255321);
     private static readonly string attrId = StringResources.GetString(-853255347);
     private static readonly string attrFlag = StringResources.GetString(-853255336);
     private static readonly string attrType = StringResources.GetString(-853255362);
     private static readonly string attrParentId = StringResources.GetString(-853255356);
-    private static readonly string attrStart = StringResources.GetString(-853255420);
-    private static readonly string attrStop = StringResources.GetString(-853255405);
+    private static readonly string attrWebAddress = StringResources.GetString(-853255420);
+    private static readonly string attrEnabled = StringResources.GetString(-853255405);
     private static readonly string attrBitrate = StringResources.GetString(-853255311);
     private static readonly string rootTag = StringResources.GetString(-853255379);
     #endregion
@@ -123,12 +123,12 @@ internal sealed class FavoritesPlaylist : PlaylistManager
     {
         string name = element.Name;
         string url = element.GetIsEnabled() ? element.GetUrl() : String.Empty;
-        string author = element.GetLabel();
+        string description = element.GetLabel();
         int type = (int)element.GetPlayerType();
-        string album = element.GetWebAddress();
+        string webSite = element.GetWebAddress();
         string bitrate = element.GetBitrate().ToString();
         // Sets Handled to block acceptance when a field is empty. The name is checked first and
-        // returns without a message, while a missing author or album shows the warning.
+        // returns without a message, while a missing description or web site shows the warning.
         ValueInputEventHandler2 handler = delegate(string valueName, string valueUrl, ValueInputEventArgs e) {
             // имя
             if (String.IsNullOrEmpty(e.ValueName))
@@ -139,11 +139,11 @@ internal sealed class FavoritesPlaylist : PlaylistManager
 
             // автор
             if (e.Handled == false)
-                e.Handled = String.IsNullOrEmpty(e.Author);
+                e.Handled = String.IsNullOrEmpty(e.Description);
 
             // название
             if (e.Handled == false)
-                e.Handled = String.IsNullOrEmpty(e.Album);
+                e.Handled = String.IsNullOrEmpty(e.WebSite);
 
             // выводим сообщение
             if (e.Handled)
@@ -152,7 +152,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
             }
         };
         if (addElement(Localizer.Instance.GetString(UI.STR_EDIT), Localizer.Instance.GetString(UI.STR_NAME),
-            ref name, ref url, ref author, ref type, element.GetIsEnabled(), ref album, ref bitrate, handler))
+            ref name, ref url, ref description, ref type, element.GetIsEnabled(), ref webSite, ref bitrate, handler))
         {
             // изменить
             element.Name = name;
@@ -163,10 +163,10 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 element.SetUrl(url);
                 element.SetPlayerType((TypePlayer)type);
             }
-            element.SetLabel(author);
+            element.SetLabel(description);
             // The bitrate text is parsed back into the number that is shown and saved.
             element.SetBitrate(Regular.Parse(bitrate));
-            element.SetWebAddress(album);
+            element.SetWebAddress(webSite);
 
             // сохранить
             Dump();
@@ -548,7 +548,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
         added = null;
         string caption, name;
         GetAddLabels(out caption, out name);
-        string url = String.Empty, author = String.Empty, album = String.Empty, bitrate = String.Empty;
+        string url = String.Empty, description = String.Empty, webSite = String.Empty, bitrate = String.Empty;
         int type = (int)TypePlayer.WMP;
         // The name and the address are needed; the dialog stays open until both are given.
         ValueInputEventHandler2 handler = delegate(string valueName, string valueUrl, ValueInputEventArgs e) {
@@ -558,7 +558,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 MessageBox.Show(Localizer.Instance.GetString(UI.STR_ENTER_NAME_URL), Localizer.Instance.GetString(UI.STR_WARNING), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         };
-        if (!addElement(caption, Localizer.Instance.GetString(UI.STR_NAME), ref name, ref url, ref author, ref type, true, ref album, ref bitrate, handler))
+        if (!addElement(caption, Localizer.Instance.GetString(UI.STR_NAME), ref name, ref url, ref description, ref type, true, ref webSite, ref bitrate, handler))
             return false;
 
         added = new MediaItem(Guid.NewGuid(), RALRATRO.Core.Playlist.Flag.Element);
@@ -567,8 +567,8 @@ internal sealed class FavoritesPlaylist : PlaylistManager
         added.Name = name;
         added.SetUrl(url);
         added.SetPlayerType((TypePlayer)type);
-        added.SetLabel(author);
-        added.SetWebAddress(album);
+        added.SetLabel(description);
+        added.SetWebAddress(webSite);
         added.SetBitrate(Regular.Parse(bitrate));
         // Added by the user: played as typed, and the address stays editable.
         added.SetIsEnabled(true);
@@ -635,20 +635,20 @@ internal sealed class FavoritesPlaylist : PlaylistManager
             // не пишем для групп
             if(element.Flag == RALRATRO.Core.Playlist.Flag.Element)
             {
-                // author
-                element.SetLabel(reader.GetAttribute(attrName));
+                // label
+                element.SetLabel(reader.GetAttribute(attrLabel));
 
                 // user playerType
                 string userType = reader.GetAttribute(attrType);
                 if (!String.IsNullOrEmpty(userType))
                     element.SetPlayerType((TypePlayer)(Int32.Parse(userType)));
 
-                string httpCache = reader.GetAttribute(attrStop);
+                string enabled = reader.GetAttribute(attrEnabled);
                 // Only the value 1 turns the flag on, and a missing attribute means off. This
                 // matches the writer, which writes the attribute only when the flag is set.
                 // The writer writes the flag as the stored "on" text, so that text reads as on too.
-                if (!String.IsNullOrEmpty(httpCache))
-                    element.SetIsEnabled(httpCache == StringResources.GetString(-853255303) || Int32.Parse(httpCache) == 1 ? true : false);
+                if (!String.IsNullOrEmpty(enabled))
+                    element.SetIsEnabled(enabled == StringResources.GetString(-853255303) || Int32.Parse(enabled) == 1);
                 else
                     element.SetIsEnabled(false);
 
@@ -659,8 +659,8 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 // url
                 element.SetUrl(reader.GetAttribute(attrSource));
 
-                // album
-                element.SetWebAddress(reader.GetAttribute(attrStart));
+                // web address
+                element.SetWebAddress(reader.GetAttribute(attrWebAddress));
             }
 
             // read value
@@ -743,7 +743,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
 
                     if (el.GetIsEnabled() == true)
                     {
-                        writer.WriteAttributeString(attrStop, StringResources.GetString(-853255303));
+                        writer.WriteAttributeString(attrEnabled, StringResources.GetString(-853255303));
                     }
 
                     // url
@@ -754,15 +754,15 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                     {
                         writer.WriteAttributeString(attrBitrate, el.GetBitrate().ToString());
                     }
-                    // author
+                    // label
                     if (!String.IsNullOrEmpty(el.GetLabel()))
                     {
-                        writer.WriteAttributeString(attrName, el.GetLabel());
+                        writer.WriteAttributeString(attrLabel, el.GetLabel());
                     }
-                    // album
+                    // web address
                     if (!String.IsNullOrEmpty(el.GetWebAddress()))
                     {
-                        writer.WriteAttributeString(attrStart, el.GetWebAddress());
+                        writer.WriteAttributeString(attrWebAddress, el.GetWebAddress());
                     }
                 }
 

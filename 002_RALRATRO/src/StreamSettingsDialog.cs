@@ -286,8 +286,8 @@ internal sealed class StreamSettingsDialog : InputDialog
         {
             ValueInputEventArgs e = new ValueInputEventArgs();
             e.ValueName = InputTextBox.Text;
-            e.Author = tbDescription.Text;
-            e.Album = tbUrl.Text;
+            e.Description = tbDescription.Text;
+            e.WebSite = tbUrl.Text;
             OnInput(InputTextBox.Text, tbName.Text, e);
             if (e.Handled)
                 return;

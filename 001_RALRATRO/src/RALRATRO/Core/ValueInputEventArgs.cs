@@ -25,9 +25,9 @@ namespace RALRATRO.Core
 		public string ValueName { get; set; }
 
 		/// <summary>The description typed in the station dialog.</summary>
-		public string Author { get; set; }
+		public string Description { get; set; }
 
 		/// <summary>The web site typed in the station dialog.</summary>
-		public string Album { get; set; }
+		public string WebSite { get; set; }
 	}
 }
