@@ -26,19 +26,16 @@ internal static class CategoryIds
     /// </summary>
     internal static bool IsAudioCategory(int id)
     {
-        int[] ids = AudioCategoryIds;
-        return System.Array.IndexOf(ids, id) >= 0;
+        return System.Array.IndexOf(AudioCategoryIds, id) >= 0;
     }
 
     internal static bool IsVideoCategory(int id)
     {
-        int[] ids = VideoCategoryIds;
-        return System.Array.IndexOf(ids, id) >= 0;
+        return System.Array.IndexOf(VideoCategoryIds, id) >= 0;
     }
 
     internal static bool IsCountry(int id)
     {
-        int[] ids = CountryIds;
-        return System.Array.IndexOf(ids, id) >= 0;
+        return System.Array.IndexOf(CountryIds, id) >= 0;
     }
 }

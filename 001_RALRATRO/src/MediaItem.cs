@@ -121,8 +121,7 @@ internal sealed class MediaItem : ICloneable, IMediaElement
     {
         get
         {
-            Flag result = flag;
-            return result;
+            return flag;
         }
         set
         {
@@ -154,8 +153,7 @@ internal sealed class MediaItem : ICloneable, IMediaElement
     {
         get
         {
-            string result = name;
-            return result;
+            return name;
         }
         set
         {

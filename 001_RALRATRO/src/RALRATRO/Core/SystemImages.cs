@@ -32,19 +32,15 @@ namespace RALRATRO.Core
 			{
 				if (SystemImages.iconLarge == null)
 				{
-					IntPtr[] array = new IntPtr[1];
-					array[0] = IntPtr.Zero;
-					IntPtr[] array2 = array;
+					IntPtr[] icons = new IntPtr[1];
 					try
 					{
-						IntPtr intPtr = IntPtr.Zero;
-						array2[0] = IntPtr.Zero;
-						if (SystemImages.PrivateExtractIcons(Application.ExecutablePath, 0, 48, 48, array2, intPtr, 1U, 0U) > 0U && array2[0] != IntPtr.Zero)
+						if (SystemImages.PrivateExtractIcons(Application.ExecutablePath, 0, 48, 48, icons, IntPtr.Zero, 1U, 0U) > 0U && icons[0] != IntPtr.Zero)
 						{
 							// Clone makes a managed copy, so the native handle can be destroyed
 							// without invalidating the cached icon.
-							SystemImages.iconLarge = (Icon)Icon.FromHandle(array2[0]).Clone();
-							SystemImages.DestroyIcon(array2[0]);
+							SystemImages.iconLarge = (Icon)Icon.FromHandle(icons[0]).Clone();
+							SystemImages.DestroyIcon(icons[0]);
 						}
 					}
 					catch

@@ -149,8 +149,7 @@ namespace RALRATRO.Core.Controls
 			// the offset is measured again from the saved point on each move.
 			if ( this.needMoving )
 			{
-				Form form = frmForm;
-				form.Location = new Point( frmForm.Location.X + ( e.X - savedX ), frmForm.Location.Y + ( e.Y - savedY ) );
+				frmForm.Location = new Point( frmForm.Location.X + ( e.X - savedX ), frmForm.Location.Y + ( e.Y - savedY ) );
 			}
 		}
 

@@ -426,8 +426,7 @@ namespace RALRATRO.Core.Controls
 			internal void MeasureText(Graphics g, Font fnt)
 			{
 				// Width and height are truncated to int, so e.g. 52.8 px becomes 52 px.
-				string text = this.Text;
-				SizeF sizef = g.MeasureString(text, fnt);
+				SizeF sizef = g.MeasureString(this.Text, fnt);
 				this.SetTextBounds(new Rectangle(Bounds.X, Bounds.Y, (int)sizef.Width, (int)sizef.Height));
 			}
 		}

@@ -95,9 +95,7 @@ namespace RALRATRO.Core.Localize
 		/// </summary>
 		internal bool TryGetText(string id, out string value)
 		{
-			Dictionary<string, string> dictionary = _dictionary;
-			string key = id;
-			if (dictionary.TryGetValue(key, out value))
+			if (_dictionary.TryGetValue(id, out value))
 				return true;
 			value = id;
 			return false;
@@ -108,10 +106,7 @@ namespace RALRATRO.Core.Localize
 		/// </summary>
 		internal void AddText(string id, string value)
 		{
-			Dictionary<string, string> dictionary = _dictionary;
-			string key = id;
-			string str = value;
-			dictionary.Add(key, str);
+			_dictionary.Add(id, value);
 		}
 
 		/// <summary>

@@ -72,9 +72,7 @@ namespace RALRATRO.Core.Options
             }
             set
             {
-                RALRATRO.Core.Options.Preferences preferences = this.preferences;
-                RALRATRO.Core.Options.Preferences preferences2 = value;
-                if (!object.ReferenceEquals(preferences, preferences2))
+                if (!object.ReferenceEquals(this.preferences, value))
                 {
                     this.preferences = value;
                 }
