@@ -146,7 +146,7 @@ namespace RALRATRO.Core
 					ListViewItem item = new ListViewItem(Path.GetFileName(language.GetFileName()));
 					item.SubItems.Add(language.GetCultureName());
 					item.SubItems.Add(language.GetVersion() == null ? string.Empty : language.GetVersion().ToString());
-					item.SubItems.Add(language.GetDisplayName() ?? string.Empty);
+					item.SubItems.Add(language.GetAuthor() ?? string.Empty);
 					item.Tag = pair.Key;
 					listView.Items.Add(item);
 				}

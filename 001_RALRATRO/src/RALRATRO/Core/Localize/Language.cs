@@ -13,7 +13,7 @@ namespace RALRATRO.Core.Localize
 		private string _fileName;
 		private bool _isLoaded;
 		private string _cultureName;
-		private string _displayName;
+		private string _author;
 		private Version _ver;
 
 		/// <summary>
@@ -32,7 +32,7 @@ namespace RALRATRO.Core.Localize
 		{
 			this._isLoaded = false;
 			// Keys are case-insensitive, so "Title" and "title" are the same entry.
-			_dictionary = new Dictionary<string, string>((IEqualityComparer<string>)StringComparer.OrdinalIgnoreCase);
+			_dictionary = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 		}
 
 		internal bool IsLoaded()
@@ -56,15 +56,15 @@ namespace RALRATRO.Core.Localize
 			return this._fileName;
 		}
 
-		internal string GetDisplayName()
+		internal string GetAuthor()
 		{
-			return this._displayName;
+			return this._author;
 		}
 
-		internal void SetDisplayName(string value)
+		internal void SetAuthor(string value)
 		{
-			if (this._displayName != value)
-				this._displayName = value;
+			if (this._author != value)
+				this._author = value;
 		}
 
 		internal Version GetVersion()
@@ -120,7 +120,7 @@ namespace RALRATRO.Core.Localize
 			document.Load(this._fileName);
 			System.Xml.XmlElement root = document.DocumentElement;
 			this._cultureName = root.GetAttribute("name");
-			this._displayName = root.GetAttribute("author");
+			this._author = root.GetAttribute("author");
 			Version version;
 			this._ver = Version.TryParse(root.GetAttribute("version"), out version) ? version : null;
 			foreach (System.Xml.XmlElement text in root.GetElementsByTagName("text"))
@@ -144,7 +144,7 @@ namespace RALRATRO.Core.Localize
 					writer.WriteStartDocument();
 					writer.WriteStartElement("language");
 					writer.WriteAttributeString("name", this._cultureName);
-					writer.WriteAttributeString("author", this._displayName);
+					writer.WriteAttributeString("author", this._author);
 					writer.WriteAttributeString("version", this._ver == null ? string.Empty : this._ver.ToString());
 					foreach (KeyValuePair<string, string> text in this._dictionary)
 					{

@@ -273,7 +273,7 @@ namespace RALRATRO.Core.Localize
       Language lng = new Language(lngName);
 
       lng.SetCultureName(langName);
-      lng.SetDisplayName(Info.GetCompany());
+      lng.SetAuthor(Info.GetCompany());
       lng.SetVersion(Info.Version);
 
       if (langCreator != null)
