@@ -262,34 +262,34 @@ internal sealed class FavoritesPlaylist : PlaylistManager
         return false;
     }
 
-    internal override void RenderListItem(ListView tabView, MediaItem element, CustomDelegate<MediaItem> enumerate)
+    internal override void RenderListItem(ListView listView, MediaItem element, CustomDelegate<MediaItem> enumerate)
     {
         try
         {
             // запретить обновлять
-            tabView.BeginUpdate();
+            listView.BeginUpdate();
             // очистить
-            tabView.Items.Clear();
-            tabView.Groups.Clear();
+            listView.Items.Clear();
+            listView.Groups.Clear();
 
             // заполнить
-            BuildTabView(tabView, null, element.GetId());
+            BuildTabView(listView, null, element.GetId());
         }
         finally
         {
             // разрешить обновление
-            tabView.EndUpdate();
+            listView.EndUpdate();
         }
     }
 
-    internal override void RenderTreeNode(TreeView tabView, MediaItem element)
+    internal override void RenderTreeNode(TreeView treeView, MediaItem element)
     {
         try
         {
             // запретить обновлять
-            tabView.BeginUpdate();
+            treeView.BeginUpdate();
             // очистить
-            tabView.Nodes.Clear();
+            treeView.Nodes.Clear();
 
             // избранное
             string name = element.DisplayName();
@@ -298,7 +298,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
             var node = new TreeNode(name);
             node.ImageIndex = node.SelectedImageIndex = 1;
             node.Tag = element;
-            tabView.Nodes.Add(node);
+            treeView.Nodes.Add(node);
 
             // заполнить
             Int32 counter = 0;
@@ -311,7 +311,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
         finally
         {
             // разрешить обновление
-            tabView.EndUpdate();
+            treeView.EndUpdate();
         }
     }
 
@@ -418,14 +418,14 @@ internal sealed class FavoritesPlaylist : PlaylistManager
         FillFavoritesComboBox(model, destination);
     }
 
-    internal override void LoadTreeNode(TreeView tabView, MediaItem element)
+    internal override void LoadTreeNode(TreeView treeView, MediaItem element)
     {
         try
         {
             // запретить обновлять
-            tabView.BeginUpdate();
+            treeView.BeginUpdate();
             // очистить
-            tabView.Nodes.Clear();
+            treeView.Nodes.Clear();
 
             // избранное
             string name = element.DisplayName();
@@ -434,7 +434,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
             var node = new TreeNode(name);
             node.ImageIndex = node.SelectedImageIndex = 1;
             node.Tag = element;
-            tabView.Nodes.Add(node);
+            treeView.Nodes.Add(node);
 
             // заполнить
             Int32 counter = 0;
@@ -447,7 +447,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
         finally
         {
             // разрешить обновление
-            tabView.EndUpdate();
+            treeView.EndUpdate();
         }
     }
 
@@ -536,14 +536,14 @@ internal sealed class FavoritesPlaylist : PlaylistManager
     }
 
     /// <summary>The group an added item goes into: the chosen group, or the group of the chosen item.</summary>
-    private static Guid GetParentFor(MediaItem state)
+    private static Guid GetParentFor(MediaItem selected)
     {
-        if (state == null)
+        if (selected == null)
             return Guid.Empty;
-        return state.Flag == RALRATRO.Core.Playlist.Flag.Group ? state.GetId() : state.GetSourceId();
+        return selected.Flag == RALRATRO.Core.Playlist.Flag.Group ? selected.GetId() : selected.GetSourceId();
     }
 
-    internal override Boolean TryAddElement(List<MediaItem> elements, AddElementDelegate addElement, MediaItem state, out MediaItem added)
+    internal override Boolean TryAddElement(List<MediaItem> elements, AddElementDelegate addElement, MediaItem selected, out MediaItem added)
     {
         added = null;
         string caption, name;
@@ -563,7 +563,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
 
         added = new MediaItem(Guid.NewGuid(), RALRATRO.Core.Playlist.Flag.Element);
         added.SetMode(GetModule().Mode);
-        added.SetSourceId(GetParentFor(state));
+        added.SetSourceId(GetParentFor(selected));
         added.Name = name;
         added.SetUrl(url);
         added.SetPlayerType((TypePlayer)type);
@@ -577,7 +577,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
         return true;
     }
 
-    internal override Boolean TryAddGroup(List<MediaItem> elements, AddGroupDelegate addGroup, MediaItem state, out MediaItem added)
+    internal override Boolean TryAddGroup(List<MediaItem> elements, AddGroupDelegate addGroup, MediaItem selected, out MediaItem added)
     {
         added = null;
         ValueInputEventHandler valid = new ValueInputEventHandler(delegate(string value, ValueInputEventArgs e) {
@@ -589,7 +589,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
 
         added = new MediaItem(Guid.NewGuid(), RALRATRO.Core.Playlist.Flag.Group);
         added.SetMode(GetModule().Mode);
-        added.SetSourceId(GetParentFor(state));
+        added.SetSourceId(GetParentFor(selected));
         added.Name = group;
         elements.Add(added);
         Dump();
@@ -815,11 +815,11 @@ internal sealed class FavoritesPlaylist : PlaylistManager
         return result;
     }
 
-    internal override System.Windows.Forms.TreeNode CreateTreeNode(System.Windows.Forms.TreeView tabView, MediaItem el)
+    internal override System.Windows.Forms.TreeNode CreateTreeNode(System.Windows.Forms.TreeView treeView, MediaItem el)
     {
         Guid id = el.GetSourceId();
 
-        return PlaylistManager.FindTreeNodeByGuid(tabView, id);
+        return PlaylistManager.FindTreeNodeByGuid(treeView, id);
     }
 
     private Int32 Find(List<MediaItem> model, ComboBox.ObjectCollection destination, MediaItem find)

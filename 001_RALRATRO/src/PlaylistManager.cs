@@ -20,20 +20,20 @@ internal abstract class PlaylistManager
 
 	// Methods --------------------------
 
-	internal abstract bool TryAddElement(List<MediaItem> list, AddElementDelegate addDelegate, MediaItem state, out MediaItem outState);
-	internal abstract bool TryAddGroup(List<MediaItem> list, AddGroupDelegate addDelegate, MediaItem state, out MediaItem outState);
-	internal abstract void RenderListItem(ListView listView, MediaItem state, CustomDelegate<MediaItem> itemDelegate);
-	internal abstract void RenderTreeNode(TreeView treeView, MediaItem state);
+	internal abstract bool TryAddElement(List<MediaItem> list, AddElementDelegate addDelegate, MediaItem selected, out MediaItem added);
+	internal abstract bool TryAddGroup(List<MediaItem> list, AddGroupDelegate addDelegate, MediaItem selected, out MediaItem added);
+	internal abstract void RenderListItem(ListView listView, MediaItem element, CustomDelegate<MediaItem> itemDelegate);
+	internal abstract void RenderTreeNode(TreeView treeView, MediaItem element);
 	internal abstract void ResetComboItems(ComboBox.ObjectCollection items);
 	internal abstract void LoadComboItems(ComboBox.ObjectCollection items);
-	internal abstract void LoadTreeNode(TreeView treeView, MediaItem parentState);
-	internal abstract bool ApplyElement(AddElementDelegate addDelegate, MediaItem state);
-	internal abstract bool ApplyGroup(AddGroupDelegate addDelegate, MediaItem state);
-	internal abstract TreeNode CreateTreeNode(TreeView treeView, MediaItem state);
-	internal abstract int IndexOfComboItem(ComboBox.ObjectCollection items, MediaItem state);
-	internal abstract int FindComboIndex(ComboBox.ObjectCollection items, MediaItem state);
+	internal abstract void LoadTreeNode(TreeView treeView, MediaItem element);
+	internal abstract bool ApplyElement(AddElementDelegate addDelegate, MediaItem element);
+	internal abstract bool ApplyGroup(AddGroupDelegate addDelegate, MediaItem element);
+	internal abstract TreeNode CreateTreeNode(TreeView treeView, MediaItem element);
+	internal abstract int IndexOfComboItem(ComboBox.ObjectCollection items, MediaItem element);
+	internal abstract int FindComboIndex(ComboBox.ObjectCollection items, MediaItem element);
 	internal abstract void Refresh();
-	internal abstract bool ContainsElement(List<MediaItem> list, MediaItem state);
+	internal abstract bool ContainsElement(List<MediaItem> list, MediaItem element);
 	protected abstract List<MediaItem> BuildElementList(string moduleName, List<MediaItem> list);
 	#endregion
 
@@ -141,11 +141,11 @@ internal abstract class PlaylistManager
 	/// <summary>
 	/// Matches by reference, not by id, so an equal but separate item is not found.
 	/// </summary>
-	internal static ListViewItem FindListViewItem(ListView.ListViewItemCollection items, MediaItem state)
+	internal static ListViewItem FindListViewItem(ListView.ListViewItemCollection items, MediaItem element)
 	{
 		for (int i = 0; i < items.Count; i++)
 		{
-			if (items[i].Tag == state)
+			if (items[i].Tag == element)
 				return items[i];
 		}
 
@@ -161,11 +161,11 @@ internal abstract class PlaylistManager
 		return node;
 	}
 
-	internal static TreeNode FindTreeNode(TreeView treeView, MediaItem state)
+	internal static TreeNode FindTreeNode(TreeView treeView, MediaItem element)
 	{
 		TreeNode node = null;
 
-		Find(treeView.Nodes, state, out node);
+		Find(treeView.Nodes, element, out node);
 
 		return node;
 	}
@@ -173,17 +173,17 @@ internal abstract class PlaylistManager
 	/// <summary>
 	/// Depth first: each node's whole subtree is searched before its next sibling.
 	/// </summary>
-	internal static TreeNode FindTreeNodeIn(TreeNodeCollection items, MediaItem state)
+	internal static TreeNode FindTreeNodeIn(TreeNodeCollection items, MediaItem element)
 	{
 		for (int i = 0; i < items.Count; i++)
 		{
 			TreeNode node = items[i];
 
-			if (node.Tag == state)
+			if (node.Tag == element)
 				return node;
 			else
 			{
-				node = FindTreeNodeIn(node.Nodes, state);
+				node = FindTreeNodeIn(node.Nodes, element);
 
 				if (node != null)
 					return node;
@@ -246,13 +246,13 @@ internal abstract class PlaylistManager
 		return false;
 	}
 
-	private static void Find(TreeNodeCollection items, MediaItem state, out TreeNode outNode)
+	private static void Find(TreeNodeCollection items, MediaItem element, out TreeNode outNode)
 	{
 		for (int i = 0; i < items.Count; i++)
 		{
 			TreeNode node = items[i];
 
-			if (node.Tag == state)
+			if (node.Tag == element)
 			{
 				outNode = node;
 				return;
@@ -260,7 +260,7 @@ internal abstract class PlaylistManager
 
 			// The recursive call always assigns the out node, so a null result means the subtree
 			// had no match.
-			Find(node.Nodes, state, out outNode);
+			Find(node.Nodes, element, out outNode);
 
 			if (outNode != null)
 				return;
@@ -295,7 +295,7 @@ internal abstract class PlaylistManager
 				method.Invoke(comboBox, new object[] { i });
 		}
 	}
-	internal bool ShowFindDialog(FindDialogDelegate findDialog, out MediaItem state)
+	internal bool ShowFindDialog(FindDialogDelegate findDialog, out MediaItem found)
 	{
 		MethodInvoker openInvoker = delegate
 		{
@@ -329,11 +329,11 @@ internal abstract class PlaylistManager
 		if (findDialog(GetModule().Mode, changedHandler, ref openInvoker, ref closeInvoker, ref addCallback, out tag))
 		{
 			// The tag must be a MediaItem or null, or this cast fails.
-			state = (MediaItem)tag;
-			return (state != null);
+			found = (MediaItem)tag;
+			return (found != null);
 		}
 
-		state = null;
+		found = null;
 		return false;
 	}
 	#endregion UserInterface
@@ -352,16 +352,16 @@ internal abstract class PlaylistManager
 				return null;
 		}
 	}
-	protected string GetDisplayName(MediaItem image)
+	protected string GetDisplayName(MediaItem element)
 	{
-		string title = image.Name;
+		string title = element.Name;
 
 		if (GetModule().Preferences.OptionsView.ShowBitrate)
 		{
 			// The bitrate is shown only when it is above zero; e.g. with a format adding "
 			// ({0})" and bitrate 128, "Song" becomes "Song (128)".
-			if (image.GetBitrate() > 0)
-				title += string.Format(TextResources.BitrateFormat, image.GetBitrate());
+			if (element.GetBitrate() > 0)
+				title += string.Format(TextResources.BitrateFormat, element.GetBitrate());
 		}
 
 		return title;

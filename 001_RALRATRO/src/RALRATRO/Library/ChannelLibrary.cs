@@ -174,18 +174,18 @@ namespace RALRATRO.Library
 			return visible.FindAll(el => { Enum[] path = GetGroupPath(el, grouping); return path.Length > 0 && path[0].Equals(comboItem.GetTag()); });
 		}
 
-		private void RenderTree(TreeView treeView, MediaItem state, List<MediaItem> items, Grouping grouping, bool addChannels, bool showGroups)
+		private void RenderTree(TreeView treeView, MediaItem element, List<MediaItem> items, Grouping grouping, bool addChannels, bool showGroups)
 		{
 			try
 			{
 				treeView.BeginUpdate();
 				treeView.Nodes.Clear();
-				TreeNode root = new TreeNode(state.DisplayName());
-				root.Tag = state;
+				TreeNode root = new TreeNode(element.DisplayName());
+				root.Tag = element;
 				root.ImageIndex = root.SelectedImageIndex = 1;
 				treeView.Nodes.Add(root);
-				bool filtered = state.GetTag() != null;
-				AddGroupNodes(root.Nodes, GetItemsOf(items, state, grouping), grouping, filtered ? 1 : 0, addChannels, showGroups);
+				bool filtered = element.GetTag() != null;
+				AddGroupNodes(root.Nodes, GetItemsOf(items, element, grouping), grouping, filtered ? 1 : 0, addChannels, showGroups);
 				root.Expand();
 			}
 			finally
@@ -221,29 +221,29 @@ namespace RALRATRO.Library
 
 		#region PlaylistManager
 
-		internal override bool TryAddElement(List<MediaItem> list, AddElementDelegate addDelegate, MediaItem state, out MediaItem outState)
+		internal override bool TryAddElement(List<MediaItem> list, AddElementDelegate addDelegate, MediaItem selected, out MediaItem added)
 		{
-			outState = null;
+			added = null;
 			return false;
 		}
 
-		internal override bool TryAddGroup(List<MediaItem> list, AddGroupDelegate addDelegate, MediaItem state, out MediaItem outState)
+		internal override bool TryAddGroup(List<MediaItem> list, AddGroupDelegate addDelegate, MediaItem selected, out MediaItem added)
 		{
-			outState = null;
+			added = null;
 			return false;
 		}
 
-		internal override bool ApplyElement(AddElementDelegate addDelegate, MediaItem state)
-		{
-			return false;
-		}
-
-		internal override bool ApplyGroup(AddGroupDelegate addDelegate, MediaItem state)
+		internal override bool ApplyElement(AddElementDelegate addDelegate, MediaItem element)
 		{
 			return false;
 		}
 
-		internal override bool ContainsElement(List<MediaItem> list, MediaItem state)
+		internal override bool ApplyGroup(AddGroupDelegate addDelegate, MediaItem element)
+		{
+			return false;
+		}
+
+		internal override bool ContainsElement(List<MediaItem> list, MediaItem element)
 		{
 			return false;
 		}
@@ -252,18 +252,18 @@ namespace RALRATRO.Library
 		{
 		}
 
-		internal override void RenderTreeNode(TreeView treeView, MediaItem state)
+		internal override void RenderTreeNode(TreeView treeView, MediaItem element)
 		{
-			RenderTree(treeView, state, GetPrimaryItems(), GetGrouping(PlayerMode.Audio), false, true);
+			RenderTree(treeView, element, GetPrimaryItems(), GetGrouping(PlayerMode.Audio), false, true);
 		}
 
-		internal override void LoadTreeNode(TreeView treeView, MediaItem parentState)
+		internal override void LoadTreeNode(TreeView treeView, MediaItem element)
 		{
-			RenderTree(treeView, parentState, GetSecondaryItems(), GetGrouping(PlayerMode.Video), true, GetModule().Preferences.OptionsView.ShowGroupsVideo);
+			RenderTree(treeView, element, GetSecondaryItems(), GetGrouping(PlayerMode.Video), true, GetModule().Preferences.OptionsView.ShowGroupsVideo);
 		}
 
 		/// <summary>The audio channels of the chosen group; a group at the second level counts only those in its parent too.</summary>
-		internal override void RenderListItem(ListView listView, MediaItem state, CustomDelegate<MediaItem> itemDelegate)
+		internal override void RenderListItem(ListView listView, MediaItem element, CustomDelegate<MediaItem> itemDelegate)
 		{
 			MediaItem parent = itemDelegate == null ? null : itemDelegate();
 			Grouping grouping = GetGrouping(PlayerMode.Audio);
@@ -275,12 +275,12 @@ namespace RALRATRO.Library
 				foreach (MediaItem item in GetVisibleItems(GetPrimaryItems()))
 				{
 					Enum[] path = GetGroupPath(item, grouping);
-					if (!IsInGroup(path, state, parent))
+					if (!IsInGroup(path, element, parent))
 						continue;
 					ListViewItemExt listItem = new ListViewItemExt(item.Name);
 					listItem.ImageIndex = 0;
 					listItem.Tag = item;
-					listItem.Group = GetListGroup(listView, path, state);
+					listItem.Group = GetListGroup(listView, path, element);
 					if (GetModule().Preferences.OptionsView.ShowBitrate)
 						listItem.SubItems.Add(item.GetBitrate() > 0 ? item.GetBitrate() + TextResources.BitrateUnit : string.Empty);
 					listView.Items.Add(listItem);
@@ -296,9 +296,9 @@ namespace RALRATRO.Library
 		/// The list group of a channel that lies in a group below the chosen one, named by its path
 		/// below it as the favorites name theirs; null for a channel of the chosen group itself.
 		/// </summary>
-		private ListViewGroup GetListGroup(ListView listView, Enum[] path, MediaItem state)
+		private ListViewGroup GetListGroup(ListView listView, Enum[] path, MediaItem element)
 		{
-			int start = state == null || state.GetTag() == null ? 0 : Array.IndexOf(path, state.GetTag()) + 1;
+			int start = element == null || element.GetTag() == null ? 0 : Array.IndexOf(path, element.GetTag()) + 1;
 			if (start >= path.Length)
 				return null;
 			string name = string.Join(ThirdLabel, Array.ConvertAll(path, value => GetGroup(value).Name), start, path.Length - start);
@@ -327,23 +327,23 @@ namespace RALRATRO.Library
 			FillCombo(items, GetSecondaryItems(), GetGrouping(PlayerMode.Video));
 		}
 
-		internal override int IndexOfComboItem(ComboBox.ObjectCollection items, MediaItem state)
+		internal override int IndexOfComboItem(ComboBox.ObjectCollection items, MediaItem element)
 		{
-			return FindCombo(items, state, GetGrouping(PlayerMode.Audio));
+			return FindCombo(items, element, GetGrouping(PlayerMode.Audio));
 		}
 
-		internal override int FindComboIndex(ComboBox.ObjectCollection items, MediaItem state)
+		internal override int FindComboIndex(ComboBox.ObjectCollection items, MediaItem element)
 		{
-			return FindCombo(items, state, GetGrouping(PlayerMode.Video));
+			return FindCombo(items, element, GetGrouping(PlayerMode.Video));
 		}
 
 		/// <summary>The node of the deepest group that holds the channel.</summary>
-		internal override TreeNode CreateTreeNode(TreeView treeView, MediaItem state)
+		internal override TreeNode CreateTreeNode(TreeView treeView, MediaItem element)
 		{
 			if (treeView.Nodes.Count == 0)
 				return null;
 			TreeNode node = treeView.Nodes[0];
-			foreach (Enum value in GetGroupPath(state, GetGrouping(state.GetMode())))
+			foreach (Enum value in GetGroupPath(element, GetGrouping(element.GetMode())))
 			{
 				MediaItem group = GetGroup(value);
 				foreach (TreeNode child in node.Nodes)
