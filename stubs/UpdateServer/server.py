@@ -5,7 +5,7 @@
 # and takes the program's posts (usage statistics, broken-channel reports) under whatever method
 # name and path they come with, printing each post's path and body.
 #   python3 stubs/UpdateServer/server.py --port 8765 --version 9.0.0.0 --channels-version 2.0.0.0 \
-#       --channels 001_RALRATRO/src/RALRATRO/Library/Channels.xml
+#       --channels src/RALRATRO/Library/Channels.xml
 # Then set <UrlUpdate>http://127.0.0.1:8765/</UrlUpdate> and <UrlStats>…</UrlStats> in the settings
 # file beside the user's data (see the README).
 import argparse
