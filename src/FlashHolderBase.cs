@@ -3,11 +3,11 @@
 /// </summary>
 internal class FlashHolderBase
 {
-	protected AxShockwaveFlashObjects.AxShockwaveFlash FlashPlayer2;
+	protected AxShockwaveFlashObjects.AxShockwaveFlash FlashControl;
 
 	public FlashHolderBase(AxShockwaveFlashObjects.AxShockwaveFlash axShockFlash)
 	{
-		this.FlashPlayer2 = axShockFlash;
+		this.FlashControl = axShockFlash;
 	}
 
 	/// <summary>
@@ -15,13 +15,13 @@ internal class FlashHolderBase
 	/// </summary>
 	internal void Parse(string request)
 	{
-		__nd893fface87f98feefeea952(request);
+		AnswerRequest(request);
 	}
 
 	/// <summary>
 	/// Answers a movie's request; the base holder leaves it unanswered.
 	/// </summary>
-	protected virtual void __nd893fface87f98feefeea952(string request)
+	protected virtual void AnswerRequest(string request)
 	{
 	}
 }

@@ -12,23 +12,21 @@ internal sealed class FlashPlayer : FlashHolderBase
     /// Answers the Flash request by matching a substring case-insensitively; both non-matching
     /// branches return the same value.
     /// </summary>
-    protected override void __nd893fface87f98feefeea952(string request)
+    protected override void AnswerRequest(string request)
     {
-        bool flag = request.IndexOf(StringResources.GetString(-853257576), StringComparison.InvariantCultureIgnoreCase) >= 0;
-        if (flag)
+        if (request.IndexOf(StringResources.GetString(-853257576), StringComparison.InvariantCultureIgnoreCase) >= 0)
         {
-            FlashPlayer2.SetReturnValue(StringResources.GetString(-853257611));
+            FlashControl.SetReturnValue(StringResources.GetString(-853257611));
             return;
         }
 
-        bool flag2 = request.IndexOf(StringResources.GetString(-853257638), StringComparison.InvariantCultureIgnoreCase) >= 0;
-        if (flag2)
+        if (request.IndexOf(StringResources.GetString(-853257638), StringComparison.InvariantCultureIgnoreCase) >= 0)
         {
-            FlashPlayer2.SetReturnValue(StringResources.GetString(-853257674));
+            FlashControl.SetReturnValue(StringResources.GetString(-853257674));
         }
         else
         {
-            FlashPlayer2.SetReturnValue(StringResources.GetString(-853257674));
+            FlashControl.SetReturnValue(StringResources.GetString(-853257674));
         }
     }
 }

@@ -431,17 +431,17 @@ namespace RALRATRO
 		void IOptionsControl.Activate()
 		{
 			this.module.BuildLanguages(this.languagesListView);
-			int num = Utils.FindIndex(this.languagesListView, Localizer.Instance.Language);
+			int index = Utils.FindIndex(this.languagesListView, Localizer.Instance.Language);
 			// If the current language is not listed, the first row is selected; an empty list
 			// selects nothing.
-			if (num < 0)
+			if (index < 0)
 			{
-				num = 0;
+				index = 0;
 			}
-			if (num < languagesListView.Items.Count)
+			if (index < languagesListView.Items.Count)
 			{
-				languagesListView.Items[num].Focused = true;
-				languagesListView.Items[num].Selected = true;
+				languagesListView.Items[index].Focused = true;
+				languagesListView.Items[index].Selected = true;
 			}
 			activated = true;
 		}

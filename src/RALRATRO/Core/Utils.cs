@@ -63,14 +63,13 @@ namespace RALRATRO.Core
 				return null;
 			}
 			TreeNode treeNode = null;
-			foreach (object obj in nodes)
+			foreach (TreeNode node in nodes)
 			{
-				TreeNode treeNode2 = (TreeNode)obj;
-				if (treeNode2.FullPath == fullPath)
+				if (node.FullPath == fullPath)
 				{
-					return treeNode2;
+					return node;
 				}
-				treeNode = Utils.GetNodeFromPath(treeNode2.Nodes, fullPath);
+				treeNode = Utils.GetNodeFromPath(node.Nodes, fullPath);
 				if (treeNode != null)
 				{
 					return treeNode;
@@ -88,8 +87,8 @@ namespace RALRATRO.Core
 			Type type = value.GetType();
 			// An enum value with no defined name makes GetName return null, and GetField then
 			// throws.
-			DescriptionAttribute[] array = (DescriptionAttribute[])type.GetField(Enum.GetName(type, value)).GetCustomAttributes(typeof(DescriptionAttribute), false);
-			foreach (DescriptionAttribute descriptionAttribute in array)
+			DescriptionAttribute[] attributes = (DescriptionAttribute[])type.GetField(Enum.GetName(type, value)).GetCustomAttributes(typeof(DescriptionAttribute), false);
+			foreach (DescriptionAttribute descriptionAttribute in attributes)
 			{
 				// Only an exact DescriptionAttribute counts and subclasses are skipped; otherwise
 				// the member name is returned.
@@ -114,14 +113,14 @@ namespace RALRATRO.Core
 
 		internal static int[] GetEnumIntValues<T>()
 		{
-			Type typeFromHandle = typeof(T);
-			T[] array = (T[])Enum.GetValues(typeFromHandle);
-			int[] array2 = new int[array.Length];
-			for (int i = 0; i < array2.Length; i++)
+			Type type = typeof(T);
+			T[] values = (T[])Enum.GetValues(type);
+			int[] result = new int[values.Length];
+			for (int i = 0; i < result.Length; i++)
 			{
-				array2[i] = (int)Enum.Parse(typeFromHandle, Enum.GetName(typeFromHandle, array[i]));
+				result[i] = (int)Enum.Parse(type, Enum.GetName(type, values[i]));
 			}
-			return array2;
+			return result;
 		}
 
 		/// <summary>

@@ -216,11 +216,10 @@ namespace RALRATRO.Core.Player
             // numbers.
             int errCode = comExc.ErrorCode;
             string s = Localizer.Instance.GetString(UI.STR_ERROR_PLAY);
-            string s1 = errCode.ToString();
             string msg;
 
             // STR_ERROR_PLAY takes {0} as the code and {1} as the exception message.
-            msg = string.Format(s, s1, comExc.Message);
+            msg = string.Format(s, errCode.ToString(), comExc.Message);
 
             ShowErrorMessageBox(msg, Localizer.Instance.GetString(UI.STR_ERROR));
         }

@@ -54,20 +54,20 @@ namespace RALRATRO.Core.Playlist
 				return;
 			}
 			Exception lastException = e.GetException();
-			string text;
-			string text2;
+			string caption;
+			string message;
 			if (lastException is System.Runtime.InteropServices.COMException)
 			{
-				text = StringResources.GetString(-853255727);
+				caption = StringResources.GetString(-853255727);
 				int errorCode = ((System.Runtime.InteropServices.COMException)lastException).ErrorCode;
-				text2 = string.Format(StringResources.GetString(-853255747), errorCode.ToString(), lastException.Message);
+				message = string.Format(StringResources.GetString(-853255747), errorCode.ToString(), lastException.Message);
 			}
 			else
 			{
-				text = StringResources.GetString(-853255791);
-				text2 = lastException.Message;
+				caption = StringResources.GetString(-853255791);
+				message = lastException.Message;
 			}
-			MessageBox.Show(text2, text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		}
 		/// <summary>
 		/// Right-click selects the node under the mouse so context-menu actions apply to it.
