@@ -35,7 +35,7 @@ internal sealed partial class PlaylistPanel
 		actionAudioMove = NewAction(components, string.Empty, delegate { playlist.Move(SelectGroupDialog.SelectGroup); });
 		actionAudioSiteChannel = NewAction(components, string.Empty, delegate { playlist.GoToChannelSite(); });
 		actionAudioBrokenChannel = NewAction(components, string.Empty, delegate { playlist.NotifyBroken(); });
-		actionAudioFavorites.ImageIndex = 3;
+		actionAudioFavorites.ImageIndex = SystemImages.Image_Favorites;
 		// The images are blank, so the playback buttons show a sign as their caption.
 		actionAudioPlay.Caption = "\u25BA";
 		actionAudioStop.Caption = "\u25A0";

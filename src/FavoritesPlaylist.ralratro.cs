@@ -84,7 +84,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
 
             // избранное
             var root = new TreeNode(Localizer.Instance.GetString(UI.STR_FAVORITES));
-            root.ImageIndex = root.SelectedImageIndex = 3;
+            root.ImageIndex = root.SelectedImageIndex = SystemImages.Image_Favorites;
             // The root's tag is the empty Guid, which is the parent id that marks top-level items
             // in the data.
             root.Tag = Guid.Empty;
@@ -200,7 +200,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
             // объект нода
             var node = new TreeNode(el.Name);
             node.Tag = el.GetId(); // id
-            node.ImageIndex = node.SelectedImageIndex = 1;
+            node.ImageIndex = node.SelectedImageIndex = SystemImages.Image_Group_Open;
             nodes.Add(node);
             BuildTree(db, node.Nodes, el.GetId());
         }
@@ -296,7 +296,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
 
             // создать
             var node = new TreeNode(name);
-            node.ImageIndex = node.SelectedImageIndex = 1;
+            node.ImageIndex = node.SelectedImageIndex = SystemImages.Image_Group_Open;
             node.Tag = element;
             treeView.Nodes.Add(node);
 
@@ -352,7 +352,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 var item = new ListViewItemExt(el.Name);
                 // A null parent leaves top-level elements outside any group.
                 item.Group = parent;
-                item.ImageIndex = 0;
+                item.ImageIndex = SystemImages.Image_AudioFile;
                 item.Tag = el;
                 // A bitrate subitem is added only when the option is on, so the column count
                 // depends on the preference. A zero or negative bitrate still adds an empty
@@ -389,7 +389,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
         {
             var node = new TreeNode(el.Name);
             node.Tag = el;
-            node.ImageIndex = node.SelectedImageIndex = (el.Flag == RALRATRO.Core.Playlist.Flag.Group) ? 1 : 4;
+            node.ImageIndex = node.SelectedImageIndex = (el.Flag == RALRATRO.Core.Playlist.Flag.Group) ? SystemImages.Image_Group_Open : SystemImages.Image_VideoFile;
             nodes.Add(node);
 
             // если группа -> создать дочерние
@@ -432,7 +432,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
 
             // создать
             var node = new TreeNode(name);
-            node.ImageIndex = node.SelectedImageIndex = 1;
+            node.ImageIndex = node.SelectedImageIndex = SystemImages.Image_Group_Open;
             node.Tag = element;
             treeView.Nodes.Add(node);
 
@@ -472,7 +472,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
 
                 node = new TreeNode(name);
                 node.Tag = el;
-                node.ImageIndex = node.SelectedImageIndex = (el.Flag == RALRATRO.Core.Playlist.Flag.Group) ? 1 : 4;
+                node.ImageIndex = node.SelectedImageIndex = (el.Flag == RALRATRO.Core.Playlist.Flag.Group) ? SystemImages.Image_Group_Open : SystemImages.Image_VideoFile;
                 nodes.Add(node);
                 // счетчик
                 if (el.Flag == RALRATRO.Core.Playlist.Flag.Element)

@@ -100,7 +100,7 @@ internal sealed partial class MainForm : BaseForm, IPlayer {
 		// parameterless constructor cannot handle idle events.
 		this.module = module;
 		// This depends on the order of the shared image list.
-		supportMenuItem.Image = GetResources().Images[17];
+		supportMenuItem.Image = GetResources().Images[SystemImages.Image_Help];
 		new FlashTimer(timerFlashing, IsFlashing, CanFlash, SetFlashing);
 	}
 

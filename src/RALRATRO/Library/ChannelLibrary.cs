@@ -151,7 +151,7 @@ namespace RALRATRO.Library
 				}
 				TreeNode node = new TreeNode(group.Name);
 				node.Tag = group;
-				node.ImageIndex = node.SelectedImageIndex = 1;
+				node.ImageIndex = node.SelectedImageIndex = SystemImages.Image_Group_Open;
 				nodes.Add(node);
 				AddGroupNodes(node.Nodes, members[group], grouping, level + 1, addChannels, true);
 			}
@@ -161,7 +161,7 @@ namespace RALRATRO.Library
 		{
 			TreeNode node = new TreeNode(GetDisplayName(item));
 			node.Tag = item;
-			node.ImageIndex = node.SelectedImageIndex = 4;
+			node.ImageIndex = node.SelectedImageIndex = SystemImages.Image_VideoFile;
 			return node;
 		}
 
@@ -182,7 +182,7 @@ namespace RALRATRO.Library
 				treeView.Nodes.Clear();
 				TreeNode root = new TreeNode(element.DisplayName());
 				root.Tag = element;
-				root.ImageIndex = root.SelectedImageIndex = 1;
+				root.ImageIndex = root.SelectedImageIndex = SystemImages.Image_Group_Open;
 				treeView.Nodes.Add(root);
 				bool filtered = element.GetTag() != null;
 				AddGroupNodes(root.Nodes, GetItemsOf(items, element, grouping), grouping, filtered ? 1 : 0, addChannels, showGroups);
@@ -278,7 +278,7 @@ namespace RALRATRO.Library
 					if (!IsInGroup(path, element, parent))
 						continue;
 					ListViewItemExt listItem = new ListViewItemExt(item.Name);
-					listItem.ImageIndex = 0;
+					listItem.ImageIndex = SystemImages.Image_AudioFile;
 					listItem.Tag = item;
 					listItem.Group = GetListGroup(listView, path, element);
 					if (GetModule().Preferences.OptionsView.ShowBitrate)
