@@ -334,7 +334,7 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 // данные
                 var name = el.Name;
                 if (parent != null)
-                    name = parent.Header + PlaylistManager.ThirdLabel + name;
+                    name = parent.Header + PlaylistManager.GroupSeparator + name;
 
                 // создать
                 var group = new ListViewGroup(name, HorizontalAlignment.Left);
@@ -521,11 +521,11 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 {
                     if (reader.NodeType != XmlNodeType.Element)
                         continue;
-                    if (reader.Name == rootTag && reader.GetAttribute(PlaylistManager.FourthLabel) != null)
-                        SetVersion(new Version(reader.GetAttribute(PlaylistManager.FourthLabel)));
-                    else if (reader.Name == PlaylistManager.FirstLabel)
+                    if (reader.Name == rootTag && reader.GetAttribute(PlaylistManager.VersionAttribute) != null)
+                        SetVersion(new Version(reader.GetAttribute(PlaylistManager.VersionAttribute)));
+                    else if (reader.Name == PlaylistManager.AudioTag)
                         ReadElements(reader, GetPrimaryItems());
-                    else if (reader.Name == PlaylistManager.FifthLabel)
+                    else if (reader.Name == PlaylistManager.VideoTag)
                         ReadElements(reader, GetSecondaryItems());
                 }
             }
@@ -697,16 +697,16 @@ internal sealed class FavoritesPlaylist : PlaylistManager
                 writer.Formatting = System.Xml.Formatting.Indented;
                 writer.WriteStartDocument();
                 writer.WriteStartElement(rootTag);
-                writer.WriteAttributeString(PlaylistManager.FourthLabel, GetVersion().ToString());
+                writer.WriteAttributeString(PlaylistManager.VersionAttribute, GetVersion().ToString());
 
                 // head
-                writer.WriteStartElement(PlaylistManager.SecondLabel);
+                writer.WriteStartElement(PlaylistManager.HeadTag);
 
                 // элементы
-                WriteElements(writer, this.GetPrimaryItems(), PlaylistManager.FirstLabel);
+                WriteElements(writer, this.GetPrimaryItems(), PlaylistManager.AudioTag);
 
                 // поиск
-                WriteElements(writer, this.GetSecondaryItems(), PlaylistManager.FifthLabel);
+                WriteElements(writer, this.GetSecondaryItems(), PlaylistManager.VideoTag);
 
                 writer.WriteEndElement(); // /head
                 writer.WriteEndElement(); // /root

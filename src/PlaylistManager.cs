@@ -45,11 +45,11 @@ internal abstract class PlaylistManager
 
 	#region Constants
 
-	protected static readonly string FirstLabel = StringResources.GetString(-853255239);
-	protected static readonly string SecondLabel = StringResources.GetString(-853255251);
-	protected static readonly string ThirdLabel = StringResources.GetString(-853255262);
-	protected static readonly string FourthLabel = StringResources.GetString(-853255273);
-	protected static readonly string FifthLabel = StringResources.GetString(-853255291);
+	protected static readonly string AudioTag = StringResources.GetString(-853255239);
+	protected static readonly string HeadTag = StringResources.GetString(-853255251);
+	protected static readonly string GroupSeparator = StringResources.GetString(-853255262);
+	protected static readonly string VersionAttribute = StringResources.GetString(-853255273);
+	protected static readonly string VideoTag = StringResources.GetString(-853255291);
 
 	#endregion
 

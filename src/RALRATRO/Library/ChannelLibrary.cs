@@ -36,12 +36,12 @@ namespace RALRATRO.Library
 					{
 						if (reader.NodeType != XmlNodeType.Element)
 							continue;
-						string version = reader.GetAttribute(FourthLabel);
+						string version = reader.GetAttribute(VersionAttribute);
 						if (version != null)
 							SetVersion(new Version(version));
-						if (reader.Name == FirstLabel)
+						if (reader.Name == AudioTag)
 							PlaylistXmlReader.ReadItems(reader, GetPrimaryItems(), PlayerMode.Audio);
-						else if (reader.Name == FifthLabel)
+						else if (reader.Name == VideoTag)
 							PlaylistXmlReader.ReadItems(reader, GetSecondaryItems(), PlayerMode.Video);
 					}
 				}
@@ -301,7 +301,7 @@ namespace RALRATRO.Library
 			int start = element == null || element.GetTag() == null ? 0 : Array.IndexOf(path, element.GetTag()) + 1;
 			if (start >= path.Length)
 				return null;
-			string name = string.Join(ThirdLabel, Array.ConvertAll(path, value => GetGroup(value).Name), start, path.Length - start);
+			string name = string.Join(GroupSeparator, Array.ConvertAll(path, value => GetGroup(value).Name), start, path.Length - start);
 			int index = 0;
 			for (; index < listView.Groups.Count; index++)
 			{
