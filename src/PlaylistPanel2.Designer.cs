@@ -21,7 +21,7 @@ internal static class VideoConstants
 {
 	internal const string VOLUME = "Volume";
 	internal const string GUIDS = "Guids";
-	internal const string TYPES = "Stores";
+	internal const string STORES = "Stores";
 }
 
 /// <summary>

@@ -149,7 +149,7 @@ internal sealed partial class PlaylistPanel2 : ModuleControl, IMessageFilter, IM
             mainForm.AddValue(Name + DataConstants.PATH_SEPARATOR + VideoConstants.VOLUME, player.Volume, false);
             playlistWrapper.SaveSelected();
             mainForm.AddValue(Name + DataConstants.PATH_SEPARATOR + VideoConstants.GUIDS, playlistWrapper.Guids, false);
-            mainForm.AddValue(Name + DataConstants.PATH_SEPARATOR + VideoConstants.TYPES, playlistWrapper.Stores, false);
+            mainForm.AddValue(Name + DataConstants.PATH_SEPARATOR + VideoConstants.STORES, playlistWrapper.Stores, false);
         }
         if (player != null)
         {
@@ -179,7 +179,7 @@ internal sealed partial class PlaylistPanel2 : ModuleControl, IMessageFilter, IM
             {
                 playlistWrapper.Guids = (Guid[])value;
             }
-            value = mainForm.GetValue(Name + DataConstants.PATH_SEPARATOR + VideoConstants.TYPES);
+            value = mainForm.GetValue(Name + DataConstants.PATH_SEPARATOR + VideoConstants.STORES);
             if ((value is StoreElement[]) && (((StoreElement[])value).Length == playlistWrapper.Stores.Length))
             {
                 playlistWrapper.Stores = (StoreElement[])value;
