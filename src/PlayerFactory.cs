@@ -49,9 +49,7 @@ internal static class PlayerFactory
     private static FlashHolderBase GetOrCreate<T>(AxShockwaveFlash flash, string key) where T : FlashHolderBase
     {
         FlashHolderBase value;
-        object lockObject;
-        System.Threading.Monitor.Enter(lockObject = syncRoot);
-        try
+        lock (syncRoot)
         {
             // Once a key is cached, the flash control passed on later calls is ignored and the
             // first instance is returned.
@@ -61,16 +59,10 @@ internal static class PlayerFactory
             }
             else
             {
-                Type playerType = typeof(T);
-                object[] arguments = new object[1] { flash };
                 // T needs a constructor taking an AxShockwaveFlash, or CreateInstance throws.
-                value = (T)Activator.CreateInstance(playerType, arguments);
+                value = (T)Activator.CreateInstance(typeof(T), new object[] { flash });
                 players.Add(key, value);
             }
-        }
-        finally
-        {
-            System.Threading.Monitor.Exit(lockObject);
         }
 
         return value;

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.IO;
 using System.Text;
 using System.Xml;
@@ -17,9 +16,7 @@ namespace RALRATRO.Core
 		private static XmlSerializer GetSerializer(Type type)
 		{
 			XmlSerializer xmlSerializer = null;
-			Hashtable obj;
-			Monitor.Enter(obj = Serializer.table);
-			try
+			lock (Serializer.table)
 			{
 				xmlSerializer = (Serializer.table[type.FullName] as XmlSerializer);
 				if (xmlSerializer == null)
@@ -28,17 +25,9 @@ namespace RALRATRO.Core
 					Serializer.table[type.FullName] = xmlSerializer;
 				}
 			}
-			finally
-			{
-				Monitor.Exit(obj);
-			}
 			return xmlSerializer;
 		}
 
-		/// <summary>
-		/// The type argument picks the serializer, so it may differ from T; a missing file or any
-		/// error returns default(T).
-		/// </summary>
 		/// <summary>
 		/// Writes every value, also one equal to its DefaultValue: the option constructors start
 		/// from the type's default, so a value left out would not come back as it was.
@@ -73,6 +62,10 @@ namespace RALRATRO.Core
 			}
 		}
 
+		/// <summary>
+		/// The type argument picks the serializer, so it may differ from T; a missing file or any
+		/// error returns default(T).
+		/// </summary>
 		public static T Load<T>(string fileName, Type type)
 		{
 			try
