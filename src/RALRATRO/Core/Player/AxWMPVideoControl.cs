@@ -395,36 +395,16 @@ namespace RALRATRO.Core.Player
         /// </summary>
         public event System.IO.ErrorEventHandler Error
         {
-            // The accessors are synchronized on the instance, and the compare-exchange loop keeps
-            // each combine or remove atomic against concurrent changes to m_Error.
+            // The accessors are synchronized on the instance, so each combine or remove is atomic.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                System.IO.ErrorEventHandler errorEventHandler = m_Error;
-                System.IO.ErrorEventHandler a;
-
-                // The loop retries until m_Error has not changed between the read and the swap.
-                do
-                {
-                    a = errorEventHandler;
-                    System.IO.ErrorEventHandler b = (System.IO.ErrorEventHandler) Delegate.Combine(a, value);
-                    errorEventHandler = System.Threading.Interlocked.CompareExchange(ref m_Error, b, a);
-                }
-                while (errorEventHandler != a);
+                m_Error += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                System.IO.ErrorEventHandler errorEventHandler = m_Error;
-                System.IO.ErrorEventHandler a;
-
-                do
-                {
-                    a = errorEventHandler;
-                    System.IO.ErrorEventHandler b = (System.IO.ErrorEventHandler) Delegate.Remove(a, value);
-                    errorEventHandler = System.Threading.Interlocked.CompareExchange(ref m_Error, b, a);
-                }
-                while (errorEventHandler != a);
+                m_Error -= value;
             }
         }
 

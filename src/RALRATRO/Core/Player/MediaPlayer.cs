@@ -26,30 +26,12 @@ namespace RALRATRO.Core.Player
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                HandleErrorDelegate handleErrorDelegate = m_HandleError;
-                HandleErrorDelegate a;
-
-                do
-                {
-                    a = handleErrorDelegate;
-                    HandleErrorDelegate b = (HandleErrorDelegate)Delegate.Combine(a, value);
-                    handleErrorDelegate = System.Threading.Interlocked.CompareExchange(ref m_HandleError, b, a);
-                }
-                while (handleErrorDelegate != a);
+                m_HandleError += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                HandleErrorDelegate handleErrorDelegate = m_HandleError;
-                HandleErrorDelegate a;
-
-                do
-                {
-                    a = handleErrorDelegate;
-                    HandleErrorDelegate b = (HandleErrorDelegate)Delegate.Remove(a, value);
-                    handleErrorDelegate = System.Threading.Interlocked.CompareExchange(ref m_HandleError, b, a);
-                }
-                while (handleErrorDelegate != a);
+                m_HandleError -= value;
             }
         }
 

@@ -19,30 +19,12 @@ namespace RALRATRO.Core.Player
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                System.IO.ErrorEventHandler errorEventHandler = m_Error;
-                System.IO.ErrorEventHandler a;
-
-                do
-                {
-                    a = errorEventHandler;
-                    System.IO.ErrorEventHandler b = (System.IO.ErrorEventHandler)System.Delegate.Combine(a, value);
-                    errorEventHandler = System.Threading.Interlocked.CompareExchange(ref m_Error, b, a);
-                }
-                while (errorEventHandler != a);
+                m_Error += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                System.IO.ErrorEventHandler errorEventHandler = m_Error;
-                System.IO.ErrorEventHandler a;
-
-                do
-                {
-                    a = errorEventHandler;
-                    System.IO.ErrorEventHandler b = (System.IO.ErrorEventHandler)System.Delegate.Remove(a, value);
-                    errorEventHandler = System.Threading.Interlocked.CompareExchange(ref m_Error, b, a);
-                }
-                while (errorEventHandler != a);
+                m_Error -= value;
             }
         }
 
