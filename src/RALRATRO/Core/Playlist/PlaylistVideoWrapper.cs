@@ -153,7 +153,7 @@ namespace RALRATRO.Core.Playlist
 				treeNode.Tag = newItem;
 				// Groups get image 1 and elements image 4, for both the normal and the selected
 				// state.
-				treeNode.ImageIndex = (treeNode.SelectedImageIndex = ((newItem.Flag == Flag.Group) ? SystemImages.Image_Group_Open : SystemImages.Image_VideoFile));
+				treeNode.ImageIndex = treeNode.SelectedImageIndex = newItem.Flag == Flag.Group ? SystemImages.Image_Group_Open : SystemImages.Image_VideoFile;
 				if (selectedNode != null)
 				{
 					selectedNode.Nodes.Add(treeNode);
@@ -178,7 +178,7 @@ namespace RALRATRO.Core.Playlist
 			{
 				TreeNode treeNode = new TreeNode(newItem.Name);
 				treeNode.Tag = newItem;
-				treeNode.ImageIndex = (treeNode.SelectedImageIndex = ((newItem.Flag == Flag.Group) ? SystemImages.Image_Group_Open : SystemImages.Image_VideoFile));
+				treeNode.ImageIndex = treeNode.SelectedImageIndex = newItem.Flag == Flag.Group ? SystemImages.Image_Group_Open : SystemImages.Image_VideoFile;
 				if (selectedNode != null)
 				{
 					selectedNode.Nodes.Add(treeNode);
