@@ -124,7 +124,7 @@ namespace RALRATRO.Core.Controls
 			// When the first child of the form is of the type named here, it covers the form's
 			// surface, so the drag handlers go on that child instead.
 			if ( frmForm.Controls.Count > 0 )
-				if ( frmForm.Controls[ 0 ].GetType().Name == "GetServiceWindow" )
+				if ( frmForm.Controls[ 0 ].GetType().Name == "KryptonPanel" )
 					head = frmForm.Controls[ 0 ];
 
 			head.MouseDown += OnCaptionMouseDown;
