@@ -136,17 +136,17 @@ internal sealed class BitrateDialog : BaseForm, IBitrateDialog
 	/// True on OK, with the operator and the two values; custom refuses values that make no
 	/// condition, and the dialog then stays open.
 	/// </summary>
-	public bool ShowDialog(IWin32Window owner, CustomDelegate custom, out int i0, out int i1, out int i2)
+	public bool ShowDialog(IWin32Window owner, CustomDelegate custom, out int op, out int first, out int second)
 	{
 		isValid = custom;
-		i0 = i1 = i2 = 0;
+		op = first = second = 0;
 		if (ShowDialog(owner) != DialogResult.OK)
 		{
 			return false;
 		}
-		i0 = (int)GetOperator();
-		i1 = firstBox.Enabled ? Utils.Parse(firstBox.Text, 0) : 0;
-		i2 = secondBox.Enabled ? Utils.Parse(secondBox.Text, 0) : 0;
+		op = (int)GetOperator();
+		first = firstBox.Enabled ? Utils.Parse(firstBox.Text, 0) : 0;
+		second = secondBox.Enabled ? Utils.Parse(secondBox.Text, 0) : 0;
 		return true;
 	}
 }

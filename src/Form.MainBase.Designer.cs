@@ -344,11 +344,11 @@ internal sealed partial class MainForm {
 	/// <summary>Asks for a bitrate condition and filters the channel lists by it.</summary>
 	internal void ShowBitrateDialog() {
 		IBitrateDialog dialog = (IBitrateDialog)Activator.CreateInstance(GetTypeBitrate());
-		int i0, i1, i2;
+		int condition, first, second;
 		CustomDelegate valid = delegate(int op, int b1, int b2) { return new BitrateCondition((ConditionEnum)op, b1, b2).IsValid(); };
 		try {
-			if (dialog.ShowDialog(this, valid, out i0, out i1, out i2)) {
-				module.Extensions.GetConditions(module.Mode).ApplyCondition(new BitrateCondition((ConditionEnum)i0, i1, i2));
+			if (dialog.ShowDialog(this, valid, out condition, out first, out second)) {
+				module.Extensions.GetConditions(module.Mode).ApplyCondition(new BitrateCondition((ConditionEnum)condition, first, second));
 				MediaControl.UpdatePlaylist();
 			}
 		}

@@ -11,9 +11,9 @@ namespace RALRATRO.Core
 		}
 
 		/// <summary>
-		/// Three integers come back through out parameters, and CustomDelegate takes the same three
-		/// ints.
+		/// The operator and the two bitrates come back through out parameters, and CustomDelegate
+		/// takes the same three ints.
 		/// </summary>
-		bool ShowDialog(IWin32Window owner, CustomDelegate custom, out int i0, out int i1, out int i2);
+		bool ShowDialog(IWin32Window owner, CustomDelegate custom, out int op, out int first, out int second);
 	}
 }
