@@ -15,8 +15,8 @@ namespace RALRATRO.Core.Player
     public class AxWMPAudioControl : UserControl, IVisibleControl, ILocalizable
     {
         private event System.IO.ErrorEventHandler _Error;
-        private string txtCurrentIndex;
-        private bool txtCurrentPlaylist;
+        private string mediaName;
+        private bool isPlaylist;
         private IContainer components;
         private AxWindowsMediaPlayer wmp;
 
@@ -144,7 +144,7 @@ namespace RALRATRO.Core.Player
             // The text between the first two double quotes in the player's status is replaced with
             // the name from Play(name, url). This happens only while a playlist is playing. For
             // example, 'Playing "x.asx"' with the name "Song" becomes 'Playing "Song"'.
-            if (PlayState == WMPPlayState.wmppsPlaying && txtCurrentPlaylist)
+            if (PlayState == WMPPlayState.wmppsPlaying && isPlaylist)
             {
                 var status = wmp.status;
                 if (status != null)
@@ -159,11 +159,7 @@ namespace RALRATRO.Core.Player
 
                         if (endIndex > 0)
                         {
-                            string status2;
-
-                            status2 = status.Substring(0, startIndexRemove + 1) + txtCurrentIndex + status.Substring(endIndex);
-
-                            return status2;
+                            return status.Substring(0, startIndexRemove + 1) + mediaName + status.Substring(endIndex);
                         }
                     }
                 }
@@ -227,10 +223,10 @@ namespace RALRATRO.Core.Player
         {
             try
             {
-                this.txtCurrentIndex = name;
+                this.mediaName = name;
                 // The test is a case-sensitive substring match anywhere in the URL, so query
                 // strings can match too.
-                this.txtCurrentPlaylist = url.Contains(".asx") || url.Contains(".tmp");
+                this.isPlaylist = url.Contains(".asx") || url.Contains(".tmp");
                 wmp.URL = url;
             }
             catch (System.Runtime.InteropServices.COMException x)
