@@ -17,7 +17,7 @@ namespace RALRATRO.Core.Player
 		private System.ComponentModel.IContainer components;
 		private AxShockwaveFlashObjects.AxShockwaveFlash probePlayer;
 		private System.IO.ErrorEventHandler onError;
-		private string songName;
+		private string mediaName;
 		private string textLoading;
 		private string textPlaying;
 		private FlashHolderBase playerEntity;
@@ -258,9 +258,9 @@ namespace RALRATRO.Core.Player
 					return this.textLoading;
 
 				case ReadyState.Complete:
-					// Song name is appended, e.g. "Playing. Track 1" when textPlaying is "Playing"
-					// and songName is "Track 1".
-					return string.Format("{0}. {1}", this.textPlaying, this.songName);
+					// The media name is appended, e.g. "Playing. Track 1" when textPlaying is "Playing"
+					// and mediaName is "Track 1".
+					return string.Format("{0}. {1}", this.textPlaying, this.mediaName);
 
 				case ReadyState.Loading:
 				default:
@@ -317,7 +317,7 @@ namespace RALRATRO.Core.Player
 		{
 			try
 			{
-				this.songName = name;
+				this.mediaName = name;
 				// The entity is picked before loading, so callbacks from the new movie are parsed
 				// by the matching entity.
 				this.playerEntity = PlayerFactory.GetPlayer(probePlayer, url);

@@ -24,7 +24,7 @@ namespace RALRATRO.Core.Player
 		private string textPaused;
 		private string textPlaying;
 		private string textStopping;
-		private string songName;
+		private string mediaName;
 		
 		private System.ComponentModel.IContainer components;
 		private AxAXVLC.AxVLCPlugin2 player;
@@ -247,7 +247,7 @@ namespace RALRATRO.Core.Player
 					return this.textBuffering;
 
 				case PlaybackState.PLAYING:
-					return string.Format("{0}. {1}", this.textPlaying, this.songName);
+					return string.Format("{0}. {1}", this.textPlaying, this.mediaName);
 
 				case PlaybackState.PAUSED:
 					return this.textPaused;
@@ -345,11 +345,11 @@ namespace RALRATRO.Core.Player
 					Application.DoEvents();
 				}
 
-				this.songName = name;
+				this.mediaName = name;
 				
 				string[] options = {};
 				// add returns the new item's id, which playItem uses to start exactly that entry.
-				int pos = this.playlist.add(url, this.songName, options);
+				int pos = this.playlist.add(url, this.mediaName, options);
 				this.playlist.playItem(pos);
 			}
 			catch (COMException ex)
